@@ -795,7 +795,7 @@ namespace FileMancerAdmin {
 				if (keyUp || keyDown) {
 					// Shift with an arrow steps to the previous or next match and suppresses the
 					// normal move. A plain arrow clears the search and moves as usual.
-					if (ControlLayout.IsShiftPressed()) {
+					if (ControlLayout.IsShiftDown()) {
 						passToNextHandler = false;
 						JumpToRowContainingTypedString(keyUp, false, CurrentCell.ColumnIndex);
 					}

@@ -61,7 +61,7 @@ namespace FileMancerAdmin
                     DialogResult = DialogResult.None;
                     return;
                 }
-                else if (port == Logger.settings.httpPort)
+                else if (port == Logger.settings.recentLimit)
                 {
                     MainForm.Instance.ShowMessage(this, StringTable.GetText325(), MessageBoxIcon.Hand);
                     DialogResult = DialogResult.None;
@@ -84,10 +84,10 @@ namespace FileMancerAdmin
 
         private void ChangePortDialog_Load(object sender, EventArgs e)
         {
-            ControlLayout.SetupIcon(this);
+            ControlLayout.Apply(this);
 
-            dgvAvailablePorts.ShowCellToolTips = Logger.settings.showTooltips;
-            dgvSuggestedPorts.ShowCellToolTips = Logger.settings.showTooltips;
+            dgvAvailablePorts.ShowCellToolTips = Logger.settings.showToolbar;
+            dgvSuggestedPorts.ShowCellToolTips = Logger.settings.showToolbar;
 
             var usedPorts = Installer.ReadEntryIds(true);
 
@@ -95,7 +95,7 @@ namespace FileMancerAdmin
             dgvAvailablePorts.valueHeaderText = StringTable.GetText329();
             dgvAvailablePorts.ConfigureGrid();
             dgvAvailablePorts.LoadRows(usedPorts, true, true, true);
-            dgvAvailablePorts.SelectRowById(Logger.settings.httpPort);
+            dgvAvailablePorts.SelectRowById(Logger.settings.recentLimit);
 
             dgvSuggestedPorts.idHeaderText = StringTable.GetText330();
             dgvSuggestedPorts.valueHeaderText = StringTable.GetText331();
@@ -105,14 +105,14 @@ namespace FileMancerAdmin
             List<int> suggestions = Installer.knownIds.ToList();
             // Suggestions leave out the current HTTP port and every port in use, so each remaining
             // entry is free to pick.
-            suggestions.Remove(Logger.settings.httpPort);
+            suggestions.Remove(Logger.settings.recentLimit);
             foreach (int unavailablePort in usedPorts)
             {
                 suggestions.Remove(unavailablePort);
             }
             dgvSuggestedPorts.LoadRows(suggestions, true, true, true);
 
-            txtHTTPPort.Text = Logger.settings.httpPort.ToString();
+            txtHTTPPort.Text = Logger.settings.recentLimit.ToString();
             // Fills the box with the suggestion selected after loading, so OK works with no
             // further input.
             portNumberBox.Text = dgvSuggestedPorts.GetSelectedId().ToString();

@@ -22,6 +22,7 @@ namespace App.FileTypeViews
         internal bool confirmOnExit = true;
         internal bool rememberWindow = true;
         internal float fontSize = 8.25f;
+        internal bool VerboseLogging;
 
         internal AppSettings()
         {

@@ -80,7 +80,7 @@ namespace App.FileTypeViews
         {
             if (this.Columns.Count > 0)
             {
-                RedrawLock.agt(this);
+                RedrawLock.Suspend(this);
                 int cw = this.ClientRectangle.Width;
                 if (cw > 0)
                 {
@@ -101,7 +101,7 @@ namespace App.FileTypeViews
                     int remaining = (cw - usedWidth - (v ? System.Windows.Forms.SystemInformation.VerticalScrollBarWidth : 0)) - this.Columns.Count;
                     this.Columns[extensionColumn].Width = remaining; // Extension fits to remaining space
                 }
-                RedrawLock.agu(this);
+                RedrawLock.Resume(this);
             }
         }
         //------------------------------------------------------------------------

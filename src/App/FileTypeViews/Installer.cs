@@ -23,10 +23,10 @@ namespace App.FileTypeViews
     /// </summary>
     private static int CurrentPort
     {
-      get { return Logger.settings.Port; }
+      get { return Logger.settings.recentLimit; }
       set
       {
-        Logger.settings.Port = value;
+        Logger.settings.recentLimit = value;
         Logger.WriteInfoFile();
       }
     }

@@ -103,6 +103,9 @@ namespace App.FileTypeViews
 			return Signature + separator + Product + separator + ExpiryDate.ToShortDateString() + separator + IssueDate.ToString() + separator + UserName + separator + CustomerName + separator + Status.ToString();
 		}
 
+		// The licensed product names the server's data, and so its admin pipe.
+		internal string DataLocation { get { return Product; } }
+
 		internal bool IsPerpetual { get { return ExpiryDate == NeverExpires; } }
 
 		internal DateTime ExpiresLocal { get { return ExpiryDate.ToLocalTime(); } }

@@ -43,7 +43,7 @@ namespace App.FileTypeViews
             }
 
             // When minimized, the view is not frozen, so no scroll position is restored.
-            bool minimized = MainForm.IsWindowMinimized();
+            bool minimized = MainForm.IsWindowMinimized;
             if (!minimized)
                 FreezeView();
 

@@ -108,7 +108,7 @@ namespace App.FileTypeViews
 
             if (settings.showGridLines)
             {
-                FileMancerAdmin.SplashScreen.ShowSplashScreen(settings.placement.outputText);
+                FileMancerAdmin.SplashScreen.ShowSplashScreen(settings.placement.WindowLocation);
             }
 
             FileMancerAdmin.SplashScreen.SetStatus(StringTable.GetText295());
@@ -524,7 +524,7 @@ namespace App.FileTypeViews
 
         internal static bool SaveUser(FileMancerAdmin.User user)
         {
-            return AddUser(user.userName, user.userPassword, user.userDefaultFileBasePath, user.FileFilter, user.Enabled);
+            return AddUser(user.UserName, user.Password, user.RootFolder, user.FileFilter, user.Enabled);
         }
 
         internal static bool EditUser(string userId, string userName, string userPassword, string userDefaultFileBasePath, FileMancer.CommonAdmin.FileFilter fileFilter, bool enabled)
@@ -614,7 +614,7 @@ namespace App.FileTypeViews
             {
                 FileMancerAdmin.User user = new FileMancerAdmin.User(line);
 
-                users.Add(user.userName, user);
+                users.Add(user.UserName, user);
             }
             return users;
         }

@@ -124,13 +124,13 @@ namespace App.FileTypeViews {
       SetButtonsEnabled(false);
       CreateSystemMenu();
       SplashScreen.formClosedDelegate = OnSplashScreenClosed;
-      Logger.AddLoggedHandler(new EventHandler<LogEventArgs>(Logger_Logged));
+      Logger.Logged += new EventHandler<LogEventArgs>(Logger_Logged);
       LicenseManager.SetProductName(StringTable.GetText124());
 
       #region start server
       try {
         Logger.Initialize();
-        LicenseManager.AddLicenseError(new EventHandler<LicenseManager.LicenseErrorEventArgs>(OnLicenseError));
+        LicenseManager.LicenseError += new EventHandler<LicenseManager.LicenseErrorEventArgs>(OnLicenseError);
         CheckLicense();
       } catch (Exception ex) {
         SplashScreen.CloseForm();
@@ -157,8 +157,8 @@ namespace App.FileTypeViews {
       SplashScreen.SetStatus(string.Format(StringTable.GetString405(), Logger.settings.recentLimit));
 
       if (Logger.StartServer()) {
-        ServerEvents.AddNotificationReceived(new EventHandler<ServerEvents.ResponseEventArgs>(Server_ResponseReceived));
-        ServerEvents.AddNotificationReceived(new EventHandler<ServerEvents.NotificationEventArgs>(Server_NotificationReceived));
+        ServerEvents.ResponseReceived += new EventHandler<ServerEvents.ResponseEventArgs>(Server_ResponseReceived);
+        ServerEvents.NotificationReceived += new EventHandler<ServerEvents.NotificationEventArgs>(Server_NotificationReceived);
         ServerEvents.Connect();
       }
 
@@ -406,7 +406,7 @@ namespace App.FileTypeViews {
         LicenseManager.EnforceLicense();
         // The process is killed only when the server reports not running while the event
         // connection still reports connected. If either check differs, the form stays open.
-        if (serverIsRunning || !ServerEvents.IsConnected()) {
+        if (serverIsRunning || !ServerEvents.IsConnected) {
           return;
         }
         // The timer is stopped first so no further tick can run while the message box is open.
@@ -536,8 +536,8 @@ namespace App.FileTypeViews {
       // Handlers are detached before the server is stopped and disconnected, so no response is
       // routed to the form during teardown.
       SystemEvents.SessionEnding -= OnSessionEnding;
-      ServerEvents.RemoveNotificationReceived(new EventHandler<ServerEvents.ResponseEventArgs>(Server_ResponseReceived));
-      ServerEvents.RemoveNotificationReceived(new EventHandler<ServerEvents.NotificationEventArgs>(Server_NotificationReceived));
+      ServerEvents.ResponseReceived -= new EventHandler<ServerEvents.ResponseEventArgs>(Server_ResponseReceived);
+      ServerEvents.NotificationReceived -= new EventHandler<ServerEvents.NotificationEventArgs>(Server_NotificationReceived);
 
       // Window state is captured before the log is closed and the server stopped.
       SaveWindowState();
@@ -656,13 +656,13 @@ namespace App.FileTypeViews {
     #region AddUserButton_Click
     void AddUserButton_Click(object sender, EventArgs e) {
       var dialog = new UserEditDialog {
-        user = new FileMancerAdmin.User(),
-        isAddDialog = true
+        EditedUser = new FileMancerAdmin.User(),
+        IsAddMode = true
       };
       if (dialog.ShowDialog(this) == DialogResult.OK) {
         // The name is kept until the GetUsers response arrives, where CommandNotification selects
         // it and clears it.
-        addUsername = dialog.user.Username;
+        addUsername = dialog.EditedUser.UserName;
         Logger.GetUsers();
       }
       dialog.Dispose();
@@ -673,10 +673,10 @@ namespace App.FileTypeViews {
     void RemoveUserButton_Click(object sender, EventArgs e) {
       var pendingUser = usersGridView.SelectedUser;
       // A missing selection or a blank name gets a beep instead of a removal.
-      if (pendingUser != null && !string.IsNullOrWhiteSpace(pendingUser.Username)) {
+      if (pendingUser != null && !string.IsNullOrWhiteSpace(pendingUser.UserName)) {
         if (ConfirmIfRequired(this, StringTable.GetString430() +
-          pendingUser.Username + StringTable.GetString431())) {
-          Logger.RemoveUser(pendingUser.Username);
+          pendingUser.UserName + StringTable.GetString431())) {
+          Logger.RemoveUser(pendingUser.UserName);
           return;
         }
       } else {
@@ -686,12 +686,12 @@ namespace App.FileTypeViews {
 
     void EditButton_Clicked(FileMancerAdmin.User user) {
       var dialog = new UserEditDialog {
-        user = user,
-        isAddDialog = false
+        EditedUser = user,
+        IsAddMode = false
       };
       if (dialog.ShowDialog(this) == DialogResult.OK) {
         // Read by UsernameEquals when the GetUsers response arrives.
-        editUsername = user.username;
+        editUsername = user.UserName;
         Logger.GetUsers();
       }
       dialog.Dispose();
@@ -723,6 +723,11 @@ namespace App.FileTypeViews {
 
     #region OnSizeChanged
     void OnSizeChanged(object sender, EventArgs e) {
+      // Autoscaling in InitializeComponent (font metrics other than the designer's, as under Mono)
+      // resizes the form before its window exists; there is nothing to hide or show yet.
+      if (!IsHandleCreated) {
+        return;
+      }
       // Minimizing hides the window and its taskbar button, leaving only the tray icon.
       if (IsWindowMinimized) {
         Hide();
@@ -974,10 +979,10 @@ namespace App.FileTypeViews {
       if (serverStarted) {
         // Remove before add keeps one subscription per handler when polling is restarted more than
         // once.
-        ServerEvents.RemoveNotificationReceived(new EventHandler<ServerEvents.ResponseEventArgs>(Server_ResponseReceived));
-        ServerEvents.AddNotificationReceived(new EventHandler<ServerEvents.ResponseEventArgs>(Server_ResponseReceived));
-        ServerEvents.RemoveNotificationReceived(new EventHandler<ServerEvents.NotificationEventArgs>(Server_NotificationReceived));
-        ServerEvents.AddNotificationReceived(new EventHandler<ServerEvents.NotificationEventArgs>(Server_NotificationReceived));
+        ServerEvents.ResponseReceived -= new EventHandler<ServerEvents.ResponseEventArgs>(Server_ResponseReceived);
+        ServerEvents.ResponseReceived += new EventHandler<ServerEvents.ResponseEventArgs>(Server_ResponseReceived);
+        ServerEvents.NotificationReceived -= new EventHandler<ServerEvents.NotificationEventArgs>(Server_NotificationReceived);
+        ServerEvents.NotificationReceived += new EventHandler<ServerEvents.NotificationEventArgs>(Server_NotificationReceived);
         ServerEvents.Connect();
       }
       return serverStarted;
@@ -1449,7 +1454,7 @@ namespace App.FileTypeViews {
     /// Predicate for FirstOrDefault. It compares with the current value of editUsername.
     /// </summary>
     bool UsernameEquals(FileMancerAdmin.User user) {
-      return user.username == editUsername;
+      return user.UserName == editUsername;
     }
     #endregion
 

@@ -14,7 +14,7 @@ namespace App.FileTypeViews
             {
                 // The pipe name is the licensed data location plus a fixed suffix.
                 ap = new PipeClient(LicenseManager.ValidateLicense().DataLocation + StringTable.GetText346(), System.IO.Pipes.PipeDirection.InOut);
-                ap.AddMessageReceived(new EventHandler<MessageReceivedEventArgs>(Ap_MessageReceived));
+                ap.MessageReceived += new EventHandler<MessageReceivedEventArgs>(Ap_MessageReceived);
                 // Waits up to 2 * 60 * 1000 = 120000 ms for the service to accept the connection.
                 ap.Connect2(2 * 60 * 1000);
             }

@@ -252,7 +252,7 @@ namespace App.FileTypeViews
         internal void LoadRows(List<int> list = null, bool setSelection = true, bool calculateHeights = true, bool setSortedList = true)
         {
             // Must be paired with EndUpdate below; no early return lies between them.
-            RedrawLock.BeginUpdate(this);
+            RedrawLock.Suspend(this);
 
             Rows.Clear();
 
@@ -290,7 +290,7 @@ namespace App.FileTypeViews
                 SelectRow(0);
             }
 
-            RedrawLock.EndUpdate(this);
+            RedrawLock.Resume(this);
         }
 
         internal void SelectRow(int rIndex)

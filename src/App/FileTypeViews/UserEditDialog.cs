@@ -32,7 +32,7 @@ namespace App.FileTypeViews
 
 		private void UserEditDialog_Load(object sender, EventArgs e)
 		{
-			AppInfo.PrepareForm(this);
+			ControlLayout.Apply(this);
 			this.Text = (IsAddMode ? StringTable.GetText348() : (StringTable.GetText347() + EditedUser.UserName));
 			this.textUserName.Text = EditedUser.UserName;
 			this.textPassword.Text = EditedUser.Password;
@@ -67,7 +67,7 @@ namespace App.FileTypeViews
 			textBoxExcludes.Lines = EditedUser.FileFilter.excludes.ToArray();
 			UpdateToolTips();
 			SetButtonEnableds();
-			ServerEvents.AddNotificationReceived(new EventHandler<ServerEvents.ResponseEventArgs>(AdminMessage_MessageReceived));
+			ServerEvents.ResponseReceived += new EventHandler<ServerEvents.ResponseEventArgs>(AdminMessage_MessageReceived);
 		}
 
 		private void AdminMessage_MessageReceived(object sender, ServerEvents.ResponseEventArgs e)
@@ -109,7 +109,7 @@ namespace App.FileTypeViews
 
 		internal void UpdateToolTips()
 		{
-			toolTip.Active = filesTypeGrid.ShowCellToolTips = Logger.settings.showHelpTooltips;
+			toolTip.Active = filesTypeGrid.ShowCellToolTips = Logger.settings.showToolbar;
 		}
 
 		private void SetButtonEnableds()
@@ -314,7 +314,7 @@ namespace App.FileTypeViews
 
 		private void formBase_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			ServerEvents.RemoveNotificationReceived(new EventHandler<ServerEvents.ResponseEventArgs>(AdminMessage_MessageReceived));
+			ServerEvents.ResponseReceived -= new EventHandler<ServerEvents.ResponseEventArgs>(AdminMessage_MessageReceived);
 		}
 
 		private void buttonRootFolder_Click(object sender, EventArgs e)

@@ -41,7 +41,7 @@ namespace App.FileTypeViews
             return Path.Combine(SplashScreen.DataPath, settingsFile);
         }
 
-        private static string ReadSetting(string key, string defaultValue)
+        internal static string ReadSetting(string key, string defaultValue)
         {
             if (!File.Exists(GetSettingsPath()))
             {
