@@ -22,6 +22,51 @@ namespace FileMancer.Tests
     {
         const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
+        // Windows are minimised, restored and placed by a window manager, which a bare X server
+        // (xvfb-run) lacks; it lives as long as that X server.
+        static Harness()
+        {
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("openbox", "--sm-disable") { UseShellExecute = false, RedirectStandardError = true });
+            Thread.Sleep(2000);
+            Thread uiThread = new Thread(() =>
+            {
+                foreach (Action work in uiWork.GetConsumingEnumerable())
+                    work();
+            });
+            uiThread.IsBackground = true;
+            uiThread.SetApartmentState(ApartmentState.STA);
+            uiThread.Start();
+        }
+
+        static readonly System.Collections.Concurrent.BlockingCollection<Action> uiWork = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+        /// <summary>
+        /// Runs a test's steps on the one window thread that all tests share, as the program has
+        /// one: Mono's window system serves calls from other threads through the first one.
+        /// </summary>
+        internal static void Ui(Action steps)
+        {
+            Exception failure = null;
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                uiWork.Add(() =>
+                {
+                    try
+                    {
+                        steps();
+                    }
+                    catch (Exception e)
+                    {
+                        failure = e;
+                    }
+                    done.Set();
+                });
+                done.Wait();
+            }
+            if (failure != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+        }
+
         internal static string ProgramFolder
         {
             get { return Path.GetDirectoryName(typeof(Logger).Assembly.Location); }
@@ -143,6 +188,30 @@ namespace FileMancer.Tests
             return form;
         }
 
+        // Shows a form and waits until the window system has shown it.
+        internal static void Show(Form form)
+        {
+            bool shown = false;
+            form.Shown += (sender, e) => shown = true;
+            form.Show();
+            WaitFor(() => shown);
+        }
+
+        // Minimises a shown window, asking again while the window manager has not yet taken it.
+        internal static void Minimize(Form form)
+        {
+            for (int attempt = 0; attempt < 30 && form.Visible; attempt++)
+            {
+                form.WindowState = FormWindowState.Minimized;
+                for (int pump = 0; pump < 15 && form.Visible; pump++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+            }
+            Assert.False(form.Visible);
+        }
+
         internal static void Subscribe(object form, string eventSourceName, string handlerName)
         {
             EventInfo source = typeof(ServerEvents).GetEvent(eventSourceName, Members);
@@ -156,14 +225,26 @@ namespace FileMancer.Tests
         internal static List<string> AnswerMessageBoxes(DialogResult answer, Action action)
         {
             var texts = new List<string>();
+            WhileOpen(form => form.GetType().Name == "MessageBoxForm", box =>
+            {
+                texts.Add((string)Get(box, "msgbox_text"));
+                box.DialogResult = answer;
+            }, action);
+            return texts;
+        }
+
+        /// <summary>
+        /// Runs an action that opens modal windows and answers each matching one once, from a
+        /// timer of the window loop.
+        /// </summary>
+        internal static void WhileOpen(Func<Form, bool> match, Action<Form> answer, Action action)
+        {
+            var answered = new HashSet<Form>();
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
-                {
-                    texts.Add((string)Get(box, "msgbox_text"));
-                    box.DialogResult = answer;
-                }
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && match(f) && answered.Add(f)).ToList())
+                    answer(form);
             };
             timer.Start();
             try
@@ -175,7 +256,6 @@ namespace FileMancer.Tests
                 timer.Stop();
                 timer.Dispose();
             }
-            return texts;
         }
 
         /// <summary>

@@ -15,26 +15,29 @@ namespace FileMancer.Tests
         [Fact]
         public void WithoutALicenceValidationAndActivationRefuse()
         {
-            Harness.StartSession();
-            LicenseManager.SetProductName(StringTable.GetText124());
-            var errors = new List<string>();
-            EventHandler<LicenseManager.LicenseErrorEventArgs> onError = (sender, e) => errors.Add(e.Message);
-            LicenseManager.LicenseError += onError;
-            try
+            Harness.Ui(() =>
             {
-                Assert.Throws<ApplicationException>(() => LicenseManager.ValidateLicense());
-                Assert.Equal(new[] { StringTable.GetString887() }, errors);
-                Assert.Null(LicenseManager.LoadLicense());
-                Assert.False(Logger.SendApplyConditions());
+                Harness.StartSession();
+                LicenseManager.SetProductName(StringTable.GetText124());
+                var errors = new List<string>();
+                EventHandler<LicenseManager.LicenseErrorEventArgs> onError = (sender, e) => errors.Add(e.Message);
+                LicenseManager.LicenseError += onError;
+                try
+                {
+                    Assert.Throws<ApplicationException>(() => LicenseManager.ValidateLicense());
+                    Assert.Equal(new[] { StringTable.GetString887() }, errors);
+                    Assert.Null(LicenseManager.LoadLicense());
+                    Assert.False(Logger.SendApplyConditions());
 
-                string error;
-                Assert.Null(LicenseManager.RequestActivation(LicenseManager.CreateLicenseString(string.Empty, "1.0"), out error));
-                Assert.False(string.IsNullOrEmpty(error));
-            }
-            finally
-            {
-                LicenseManager.LicenseError -= onError;
-            }
+                    string error;
+                    Assert.Null(LicenseManager.RequestActivation(LicenseManager.CreateLicenseString(string.Empty, "1.0"), out error));
+                    Assert.False(string.IsNullOrEmpty(error));
+                }
+                finally
+                {
+                    LicenseManager.LicenseError -= onError;
+                }
+            });
         }
 
         // Job 21: RsaCrypto signs a SHA-1 digest with a key pair of its own and verifies it; a

@@ -75,8 +75,11 @@ namespace FileMancer.Tests
             Harness.SetStatic(typeof(ServerEvents), "ResponseReceived", null);
             Harness.SetStatic(typeof(ServerEvents), "NotificationReceived", null);
             ServerEvents.Disconnect();
-            if (!Process.HasExited)
-                Process.Kill();
+            foreach (Process server in new[] { Process, (Process)Harness.Get(typeof(Logger), "process") })
+            {
+                if (server != null && !server.HasExited)
+                    server.Kill();
+            }
             Harness.SetStatic(typeof(Logger), "process", null);
             entries.Dispose();
             savedStateEntries.Dispose();

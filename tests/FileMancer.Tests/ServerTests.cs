@@ -16,42 +16,61 @@ namespace FileMancer.Tests
     public class ServerTests
     {
         // Job 6: StartServer runs the server from the server folder, StopServer's Shutdown ends it,
-        // and ForceStopServer kills a server that does not stop.
+        // ForceStopServer kills a server that does not stop, and the restart button starts it
+        // again and shows the status that SendApplyConditions reports (refused here: no licence).
         [Fact]
-        public void ServerStartsStopsAndIsKilledWhenItDoesNotStop()
+        public void ServerStartsStopsRestartsAndIsKilledWhenItDoesNotStop()
         {
-            Harness.StartSession();
-            using (ServerStandIn server = new ServerStandIn())
+            Harness.Ui(() =>
             {
-                Assert.Equal(Path.Combine(Logger.GetTempFolder(), StringTable.GetText310()), server.Process.StartInfo.FileName);
-                Assert.False(server.Process.HasExited);
-                Assert.True(Logger.StopServer());
-                Assert.True(server.Process.HasExited);
-            }
-            using (ServerStandIn server = new ServerStandIn(connect: false))
-            {
-                Logger.ForceStopServer();
-                Assert.True(server.Process.WaitForExit(5000));
-                Assert.Null(Harness.Get(typeof(Logger), "process"));
-            }
+                Harness.StartSession();
+                using (ServerStandIn server = new ServerStandIn())
+                {
+                    Assert.Equal(Path.Combine(Logger.GetTempFolder(), StringTable.GetText310()), server.Process.StartInfo.FileName);
+                    Assert.False(server.Process.HasExited);
+                    Assert.True(Logger.StopServer());
+                    Assert.True(server.Process.HasExited);
+                }
+                using (MainForm form = MainWindow())
+                using (ServerStandIn server = new ServerStandIn(connect: false))
+                {
+                    PictureBox status = (PictureBox)Harness.Get(form, "serverStatusDisplay");
+                    Button restart = (Button)Harness.Get(form, "restartServerButton");
+                    Harness.Call(form, "UpdateServerIndicator", true);
+                    Assert.NotNull(status.Image);
+                    Assert.False(restart.Enabled);
+
+                    Harness.Call(form, "RestartServerButton_Click", null, EventArgs.Empty);
+
+                    Assert.True(server.Process.WaitForExit(5000));
+                    Process restarted = (Process)Harness.Get(typeof(Logger), "process");
+                    Assert.NotSame(server.Process, restarted);
+                    Assert.False(restarted.HasExited);
+                    Assert.True(restart.Enabled);
+                    Assert.Contains("#300" + StringTable.GetString408(), File.ReadAllText(Logger.logFilePath));
+                }
+            });
         }
 
         // Job 7: the server's Connect reply enables the buttons and leads to SetPort, then GetUsers.
         [Fact]
         public void ConnectReplyEnablesTheButtonsThenSetsThePortAndGetsTheUsers()
         {
-            Harness.StartSession();
-            using (MainForm form = MainWindow())
-            using (ServerStandIn server = new ServerStandIn())
+            Harness.Ui(() =>
             {
-                Assert.False(((Button)Harness.Get(form, "addUserButton")).Enabled);
+                Harness.StartSession();
+                using (MainForm form = MainWindow())
+                using (ServerStandIn server = new ServerStandIn())
+                {
+                    Assert.False(((Button)Harness.Get(form, "addUserButton")).Enabled);
 
-                Assert.Equal(CommandType.Connect, server.ReceiveResponse().commandType);
-                Assert.True(((Button)Harness.Get(form, "addUserButton")).Enabled);
-                Assert.True(((Button)Harness.Get(form, "changePortButton")).Enabled);
-                Assert.Equal(CommandType.SetPort, server.ReceiveResponse().commandType);
-                Assert.Equal(CommandType.GetUsers, server.ReceiveResponse().commandType);
-            }
+                    Assert.Equal(CommandType.Connect, server.ReceiveResponse().commandType);
+                    Assert.True(((Button)Harness.Get(form, "addUserButton")).Enabled);
+                    Assert.True(((Button)Harness.Get(form, "changePortButton")).Enabled);
+                    Assert.Equal(CommandType.SetPort, server.ReceiveResponse().commandType);
+                    Assert.Equal(CommandType.GetUsers, server.ReceiveResponse().commandType);
+                }
+            });
         }
 
         // Job 8: a GetUsers reply fills the users grid, a UserUpdate notification refreshes it
@@ -59,33 +78,36 @@ namespace FileMancer.Tests
         [Fact]
         public void UsersReplyFillsTheGridAndUpdatesRefreshIt()
         {
-            Harness.StartSession();
-            using (MainForm form = MainWindow())
-            using (ServerStandIn server = new ServerStandIn())
+            Harness.Ui(() =>
             {
-                server.ReceiveResponse();
-                server.ReceiveResponse();
-                server.ReceiveResponse();
-                Logger.AddUser("ann", "a", "/srv/ann", new FileFilter(), true);
-                server.ReceiveResponse();
-                Logger.AddUser("bob", "b", "/srv/bob", new FileFilter(), false);
-                server.ReceiveResponse();
-                UserGridView grid = (UserGridView)Harness.Get(form, "usersGridView");
-                Harness.Set(grid, "UserChanged", null);
+                Harness.StartSession();
+                using (MainForm form = MainWindow())
+                using (ServerStandIn server = new ServerStandIn())
+                {
+                    server.ReceiveResponse();
+                    server.ReceiveResponse();
+                    server.ReceiveResponse();
+                    Logger.AddUser("ann", "a", "/srv/ann", new FileFilter(), true);
+                    server.ReceiveResponse();
+                    Logger.AddUser("bob", "b", "/srv/bob", new FileFilter(), false);
+                    server.ReceiveResponse();
+                    UserGridView grid = (UserGridView)Harness.Get(form, "usersGridView");
+                    Harness.Set(grid, "UserChanged", null);
 
-                Logger.GetUsers();
-                Assert.Equal(CommandType.GetUsers, server.ReceiveResponse().commandType);
+                    Logger.GetUsers();
+                    Assert.Equal(CommandType.GetUsers, server.ReceiveResponse().commandType);
 
-                Assert.Equal(new[] { "ann/srv/annTrue", "bob/srv/bobFalse" }, Rows(grid));
-                grid.Select("bob");
-                Logger.EditUser(Logger.users["bob"].Id, "bob", "b", "/srv/robert", new FileFilter(), true);
-                server.ReceiveResponse();
-                Assert.Equal(Notification.NotificationType.UserUpdate, ((Notification)server.Receive()).notificationType);
-                Assert.Equal(new[] { "ann/srv/annTrue", "bob/srv/robertTrue" }, Rows(grid));
-                Assert.Equal("bob", grid.SelectedUser.UserName);
-                string history = ((Notification)server.Receive()).contents;
-                Assert.Contains("#300" + history, File.ReadAllText(Logger.logFilePath));
-            }
+                    Assert.Equal(new[] { "ann/srv/annTrue", "bob/srv/bobFalse" }, Rows(grid));
+                    grid.Select("bob");
+                    Logger.EditUser(Logger.users["bob"].Id, "bob", "b", "/srv/robert", new FileFilter(), true);
+                    server.ReceiveResponse();
+                    Assert.Equal(Notification.NotificationType.UserUpdate, ((Notification)server.Receive()).notificationType);
+                    Assert.Equal(new[] { "ann/srv/annTrue", "bob/srv/robertTrue" }, Rows(grid));
+                    Assert.Equal("bob", grid.SelectedUser.UserName);
+                    string history = ((Notification)server.Receive()).contents;
+                    Assert.Contains("#300" + history, File.ReadAllText(Logger.logFilePath));
+                }
+            });
         }
 
         // Job 9: the add dialog sends a user whose name, folder and exclusions hold the format's
@@ -94,76 +116,82 @@ namespace FileMancer.Tests
         [Fact]
         public void AddUserSendsTheUserUnchangedAndRefusesABlankName()
         {
-            Harness.StartSession();
-            string folder = Path.Combine(Harness.NewFolder(), "a;b=c%d$e|f");
-            Directory.CreateDirectory(folder);
-            using (MainForm form = MainWindow())
-            using (ServerStandIn server = new ServerStandIn())
+            Harness.Ui(() =>
             {
-                server.ReceiveResponse();
-                server.ReceiveResponse();
-                server.ReceiveResponse();
+                Harness.StartSession();
+                string folder = Path.Combine(Harness.NewFolder(), "a;b=c%d$e|f");
+                Directory.CreateDirectory(folder);
+                using (MainForm form = MainWindow())
+                using (ServerStandIn server = new ServerStandIn())
+                {
+                    server.ReceiveResponse();
+                    server.ReceiveResponse();
+                    server.ReceiveResponse();
 
-                UserEditDialog blank = EditDialog(new User(), true);
-                Fill(blank, "  ", "secret", folder);
-                List<string> errors = Harness.AnswerMessageBoxes(DialogResult.OK, () => ((Button)Harness.Get(blank, "buttonOK")).PerformClick());
-                Assert.Equal(new[] { StringTable.GetText351() }, errors);
-                blank.Dispose();
+                    UserEditDialog blank = EditDialog(new User(), true);
+                    Fill(blank, "  ", "secret", folder);
+                    List<string> errors = Harness.AnswerMessageBoxes(DialogResult.OK, () => ((Button)Harness.Get(blank, "buttonOK")).PerformClick());
+                    Assert.Equal(new[] { StringTable.GetText351() }, errors);
+                    blank.Dispose();
 
-                UserEditDialog dialog = EditDialog(new User(), true);
-                Fill(dialog, "x;y=z%\r\n$|w", "p;=%", folder);
-                ((TextBox)Harness.Get(dialog, "textBoxExcludes")).Lines = new[] { "one;two=three", "%four$|" };
-                ((Button)Harness.Get(dialog, "buttonOK")).PerformClick();
-                Assert.False(dialog.Enabled);
+                    UserEditDialog dialog = EditDialog(new User(), true);
+                    Fill(dialog, "x;y=z%\r\n$|w", "p;=%", folder);
+                    ((TextBox)Harness.Get(dialog, "textBoxExcludes")).Lines = new[] { "one;two=three", "%four$|" };
+                    ((Button)Harness.Get(dialog, "buttonOK")).PerformClick();
+                    Assert.False(dialog.Enabled);
 
-                Response reply = server.ReceiveResponse();
-                Assert.Equal(CommandType.AddUser, reply.commandType);
-                Assert.Equal(DialogResult.OK, dialog.DialogResult);
-                Assert.True(dialog.IsDisposed || !dialog.Visible);
-                Logger.GetUsers();
-                User stored = Logger.LoadUsers(server.ReceiveResponse().message).Values.Single();
-                Assert.Equal("x;y=z%\r\n$|w", stored.UserName);
-                Assert.Equal("p;=%", stored.Password);
-                Assert.Equal(folder, stored.RootFolder);
-                Assert.Equal(new[] { "one;two=three", "%four$|" }, stored.FileFilter.excludes);
-                Assert.Equal(ConfigKeyList.Keys, stored.FileFilter.includedFileTypes.Select(type => type.fileExtension));
-            }
+                    Response reply = server.ReceiveResponse();
+                    Assert.Equal(CommandType.AddUser, reply.commandType);
+                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
+                    Assert.True(dialog.IsDisposed || !dialog.Visible);
+                    Logger.GetUsers();
+                    User stored = Logger.LoadUsers(server.ReceiveResponse().message).Values.Single();
+                    Assert.Equal("x;y=z%\r\n$|w", stored.UserName);
+                    Assert.Equal("p;=%", stored.Password);
+                    Assert.Equal(folder, stored.RootFolder);
+                    Assert.Equal(new[] { "one;two=three", "%four$|" }, stored.FileFilter.excludes);
+                    Assert.Equal(ConfigKeyList.Keys, stored.FileFilter.includedFileTypes.Select(type => type.fileExtension));
+                }
+            });
         }
 
         // Job 10: an unchanged edit closes without sending; a changed password is sent.
         [Fact]
         public void EditUserSendsOnlyAChange()
         {
-            Harness.StartSession();
-            string folder = Harness.NewFolder();
-            using (MainForm form = MainWindow())
-            using (ServerStandIn server = new ServerStandIn())
+            Harness.Ui(() =>
             {
-                server.ReceiveResponse();
-                server.ReceiveResponse();
-                server.ReceiveResponse();
-                Logger.AddUser("ann", "old", folder, new FileFilter(), true);
-                server.ReceiveResponse();
-                Logger.GetUsers();
-                User ann = Logger.LoadUsers(server.ReceiveResponse().message)["ann"];
+                Harness.StartSession();
+                string folder = Harness.NewFolder();
+                using (MainForm form = MainWindow())
+                using (ServerStandIn server = new ServerStandIn())
+                {
+                    server.ReceiveResponse();
+                    server.ReceiveResponse();
+                    server.ReceiveResponse();
+                    Logger.AddUser("ann", "old", folder, new FileFilter(), true);
+                    server.ReceiveResponse();
+                    Logger.GetUsers();
+                    User ann = Logger.LoadUsers(server.ReceiveResponse().message)["ann"];
 
-                UserEditDialog unchanged = EditDialog(ann, false);
-                ((Button)Harness.Get(unchanged, "buttonOK")).PerformClick();
-                Assert.Equal(DialogResult.OK, unchanged.DialogResult);
-                unchanged.Dispose();
-                Logger.GetUsers();
-                Assert.Equal(CommandType.GetUsers, server.ReceiveResponse().commandType);
+                    UserEditDialog unchanged = EditDialog(ann, false);
+                    ((Button)Harness.Get(unchanged, "buttonOK")).PerformClick();
+                    Assert.Equal(DialogResult.OK, unchanged.DialogResult);
+                    unchanged.Dispose();
+                    Logger.GetUsers();
+                    Assert.Equal(CommandType.GetUsers, server.ReceiveResponse().commandType);
 
-                UserEditDialog changed = EditDialog(ann, false);
-                ((TextBox)Harness.Get(changed, "textPassword")).Text = "new";
-                ((Button)Harness.Get(changed, "buttonOK")).PerformClick();
-                Assert.Equal(CommandType.EditUser, server.ReceiveResponse().commandType);
-                Assert.Equal(DialogResult.OK, changed.DialogResult);
-                Logger.GetUsers();
-                User edited = Logger.LoadUsers(server.ReceiveResponse().message)["ann"];
-                Assert.Equal("new", edited.Password);
-                Assert.Equal(ann.Id, edited.Id);
-            }
+                    UserEditDialog changed = EditDialog(ann, false);
+                    ((TextBox)Harness.Get(changed, "textPassword")).Text = "new";
+                    ((Button)Harness.Get(changed, "buttonOK")).PerformClick();
+                    Assert.Equal(CommandType.EditUser, server.ReceiveResponse().commandType);
+                    Assert.Equal(DialogResult.OK, changed.DialogResult);
+                    Logger.GetUsers();
+                    User edited = Logger.LoadUsers(server.ReceiveResponse().message)["ann"];
+                    Assert.Equal("new", edited.Password);
+                    Assert.Equal(ann.Id, edited.Id);
+                }
+            });
         }
 
         // Job 11: removal asks first when the setting is on, the server's error for a user it does
@@ -171,29 +199,32 @@ namespace FileMancer.Tests
         [Fact]
         public void RemoveUserShowsTheServerErrorAndRefreshesTheList()
         {
-            Harness.StartSession();
-            using (MainForm form = MainWindow())
-            using (ServerStandIn server = new ServerStandIn())
+            Harness.Ui(() =>
             {
-                server.ReceiveResponse();
-                server.ReceiveResponse();
-                server.ReceiveResponse();
-                UserGridView grid = (UserGridView)Harness.Get(form, "usersGridView");
-                grid.PopulateUsers(new List<User> { new User { UserName = "ghost" } }, true, true, true);
-
-                Logger.settings.rememberWindow = true;
-                List<string> boxes = Harness.AnswerMessageBoxes(DialogResult.Yes, () =>
+                Harness.StartSession();
+                using (MainForm form = MainWindow())
+                using (ServerStandIn server = new ServerStandIn())
                 {
-                    Harness.Call(form, "RemoveUserButton_Click", null, EventArgs.Empty);
-                    Assert.Equal(CommandType.RemoveUser, server.ReceiveResponse().commandType);
-                    Assert.Equal(CommandType.GetUsers, server.ReceiveResponse().commandType);
-                });
+                    server.ReceiveResponse();
+                    server.ReceiveResponse();
+                    server.ReceiveResponse();
+                    UserGridView grid = (UserGridView)Harness.Get(form, "usersGridView");
+                    grid.PopulateUsers(new List<User> { new User { UserName = "ghost" } }, true, true, true);
 
-                Assert.Equal(2, boxes.Count);
-                Assert.StartsWith(StringTable.GetString430() + "ghost", boxes[0]);
-                Assert.Contains("ghost", boxes[1]);
-                Assert.Empty(Rows(grid));
-            }
+                    Logger.settings.rememberWindow = true;
+                    List<string> boxes = Harness.AnswerMessageBoxes(DialogResult.Yes, () =>
+                    {
+                        Harness.Call(form, "RemoveUserButton_Click", null, EventArgs.Empty);
+                        Assert.Equal(CommandType.RemoveUser, server.ReceiveResponse().commandType);
+                        Assert.Equal(CommandType.GetUsers, server.ReceiveResponse().commandType);
+                    });
+
+                    Assert.Equal(2, boxes.Count);
+                    Assert.StartsWith(StringTable.GetString430() + "ghost", boxes[0]);
+                    Assert.Contains("ghost", boxes[1]);
+                    Assert.Empty(Rows(grid));
+                }
+            });
         }
 
         // The main window behind the licence check, joined to the server's events as its Load

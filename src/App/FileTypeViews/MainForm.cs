@@ -125,6 +125,7 @@ namespace App.FileTypeViews {
       CreateSystemMenu();
       SplashScreen.formClosedDelegate = OnSplashScreenClosed;
       Logger.Logged += new EventHandler<LogEventArgs>(Logger_Logged);
+      SystemEvents.SessionEnding += OnSessionEnding;
       LicenseManager.SetProductName(StringTable.GetText124());
 
       #region start server
@@ -824,9 +825,10 @@ namespace App.FileTypeViews {
 
     #region IsBusy
     bool IsBusy(bool beep = true) {
-      // && binds tighter than ||. Busy means a box is open, or the window is not minimized yet
-      // cannot take focus, for example while a modal dialog owns it.
-      bool busy = messageBoxIsOpen || WindowState != FormWindowState.Minimized && !CanFocus;
+      // && binds tighter than ||. Busy means a box is open, or the window is shown, not minimized,
+      // yet cannot take focus, for example while a modal dialog owns it. A window hidden in the
+      // tray is not busy, though Mono reads its state as normal.
+      bool busy = messageBoxIsOpen || WindowState != FormWindowState.Minimized && Visible && !CanFocus;
       if (busy && beep) {
         Logger.PlayWarningBeep();
       }
@@ -842,8 +844,9 @@ namespace App.FileTypeViews {
         Invoke(invokeMethod);
         return;
       }
-      // The system menu is recreated after restoring from the tray.
-      if (IsWindowMinimized) {
+      // The system menu is recreated after restoring from the tray. A window hidden in the tray
+      // may no longer read as minimized (Mono reads the state of a hidden window as normal).
+      if (IsWindowMinimized || !Visible) {
         base.Show();
         ShowInTaskbar = true;
         WindowState = FormWindowState.Normal;

@@ -1,0 +1,383 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using App.FileTypeViews;
+using FileMancer.CommonAdmin;
+using FileMancerAdmin;
+using Resources;
+using Xunit;
+
+namespace FileMancer.Tests
+{
+    public class FormTests
+    {
+        // Job 2: a second start signals the first, whose waiting thread restores its window.
+        [Fact]
+        public void SecondStartRestoresTheFirstWindow()
+        {
+            Harness.Ui(() =>
+            {
+                Harness.StartSession();
+                using (MainForm form = Harness.NewMainForm())
+                {
+                    Harness.Show(form);
+                    Harness.Minimize(form);
+                    Thread waiting = null;
+                    try
+                    {
+                        Assert.True((bool)Harness.Call(typeof(SingleInstanceHost), "BCheckForOtherProcesses"));
+                        waiting = (Thread)Harness.Get(typeof(SingleInstanceHost), "mSecondProcessIndicatorThread");
+                        // A later start comes once the first waits for it.
+                        Harness.WaitFor(() => waiting.ThreadState == ThreadState.WaitSleepJoin);
+                        Assert.False((bool)Harness.Call(typeof(SingleInstanceHost), "BCheckForOtherProcesses"));
+                        Harness.WaitFor(() => form.Visible && form.WindowState == FormWindowState.Normal);
+                    }
+                    finally
+                    {
+                        if (waiting != null)
+                            waiting.Abort();
+                    }
+                }
+            });
+        }
+
+        // Job 12: the new file type is refused when empty, without a leading dot, a lone dot, a
+        // duplicate, with a second dot or an invalid character, and accepted lowercased.
+        [Fact]
+        public void ExtensionInputRefusesBadTypesAndAcceptsANewOne()
+        {
+            Harness.Ui(() =>
+            {
+                Harness.StartSession();
+                using (MainForm main = Harness.NewMainForm())
+                using (ExtensionInputForm form = new ExtensionInputForm { fileTypes = FileTypeSpec.GetFileTypeSpecs(new[] { ".mp3" }) })
+                {
+                    form.Show();
+                    TextBox input = (TextBox)Harness.Get(form, "txt_Extension");
+                    Button ok = (Button)Harness.Get(form, "btn_OK");
+                    var refused = new Dictionary<string, string>
+                    {
+                        { "", StringTable.GetText267() },
+                        { "flac", StringTable.GetText268() },
+                        { ".", StringTable.GetText269() },
+                        { ".MP3", StringTable.GetText270() + ".mp3" + StringTable.GetText271() },
+                        { ".tar.gz", StringTable.GetText272() },
+                        { ".a" + Path.GetInvalidFileNameChars().First(c => c != '\0'), StringTable.GetText273() },
+                    };
+                    foreach (var entry in refused)
+                    {
+                        input.Text = entry.Key;
+                        Assert.Equal(new[] { entry.Value }, Harness.AnswerMessageBoxes(DialogResult.OK, ok.PerformClick));
+                        Assert.Equal(DialogResult.None, form.DialogResult);
+                    }
+
+                    input.Text = " .FLAC ";
+                    Assert.Empty(Harness.AnswerMessageBoxes(DialogResult.OK, ok.PerformClick));
+                    Assert.Equal(".flac", form.enteredExtension);
+                }
+            });
+        }
+
+        // Job 12: in the user dialog, include-all empties the type list, add and remove change it,
+        // the last type cannot be removed, and a header click sorts.
+        [Fact]
+        public void UserDialogEditsTheFileTypes()
+        {
+            Harness.Ui(() =>
+            {
+                Harness.StartSession();
+                User user = new User { UserName = "ann", RootFolder = Harness.NewFolder() };
+                user.FileFilter.includedFileTypes = FileTypeSpec.GetFileTypeSpecs(new[] { ".txt", ".mp3" });
+                using (MainForm main = Harness.NewMainForm())
+                using (UserEditDialog dialog = new UserEditDialog { EditedUser = user, IsAddMode = false })
+                {
+                    dialog.Show();
+                    FileTypeGridView grid = (FileTypeGridView)Harness.Get(dialog, "filesTypeGrid");
+                    CheckBox includeAll = (CheckBox)Harness.Get(dialog, "checkBoxIncludeAll");
+                    Assert.Equal(new[] { ".mp3", ".txt" }, Extensions(grid));
+
+                    includeAll.Checked = true;
+                    Assert.Empty(grid.FileTypes);
+                    Assert.False(((Button)Harness.Get(dialog, "buttonRemoveFileType")).Enabled);
+                    includeAll.Checked = false;
+                    Assert.Equal(new[] { ".mp3", ".txt" }, Extensions(grid));
+
+                    Harness.WhileOpen(form => form is ExtensionInputForm, form =>
+                    {
+                        ((TextBox)Harness.Get(form, "txt_Extension")).Text = ".flac";
+                        ((Button)Harness.Get(form, "btn_OK")).PerformClick();
+                    }, () => Harness.Call(dialog, "buttonAddFileType_Click", null, EventArgs.Empty));
+                    Assert.Equal(new[] { ".flac", ".mp3", ".txt" }, Extensions(grid));
+                    Assert.Equal(".flac", grid.GetCurrentFileType().fileExtension);
+
+                    Harness.Call(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(1, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                    Assert.Equal(new[] { ".txt", ".mp3", ".flac" }, Extensions(grid));
+                    Assert.Equal(SortOrder.Descending, grid.Columns[1].HeaderCell.SortGlyphDirection);
+                    Assert.Equal(".flac", grid.GetCurrentFileType().fileExtension);
+
+                    Harness.Call(dialog, "buttonRemoveFileType_Click", null, EventArgs.Empty);
+                    grid.SelectRow(0);
+                    Harness.Call(dialog, "buttonRemoveFileType_Click", null, EventArgs.Empty);
+                    Assert.Equal(new[] { ".txt" }, Extensions(grid));
+                    List<string> errors = Harness.AnswerMessageBoxes(DialogResult.OK, () => Harness.Call(dialog, "buttonRemoveFileType_Click", null, EventArgs.Empty));
+                    Assert.Equal(new[] { StringTable.GetString361() }, errors);
+                    Assert.Equal(new[] { ".txt" }, Extensions(grid));
+                }
+            });
+        }
+
+        // Job 13: the new port is refused below 1024, above 65535 and when it is the current port;
+        // the port grids fill from the lists they are given, and a suggestion fills the port box.
+        [Fact]
+        public void ChangePortRefusesBadPortsAndListsPorts()
+        {
+            Harness.Ui(() =>
+            {
+                Harness.StartSession();
+                Logger.settings.recentLimit = 5000;
+                using (Harness.Entries(334, "99999"))
+                using (MainForm main = Harness.NewMainForm())
+                using (ChangePortDialog dialog = new ChangePortDialog())
+                {
+                    MaskedTextBox portBox = (MaskedTextBox)Harness.Get(dialog, "portNumberBox");
+                    var refused = new Dictionary<string, string> { { "1000", StringTable.GetText324() }, { "70000", StringTable.GetText324() }, { "5000", StringTable.GetText325() } };
+                    foreach (var entry in refused)
+                    {
+                        portBox.Text = entry.Key;
+                        Assert.Equal(new[] { entry.Value }, Harness.AnswerMessageBoxes(DialogResult.OK, () => Harness.Call(dialog, "btnOk_Click", null, EventArgs.Empty)));
+                        Assert.Equal(DialogResult.None, dialog.DialogResult);
+                        Assert.Equal(0, dialog.selectedPort);
+                    }
+
+                    SortableResultGrid used = (SortableResultGrid)Harness.Get(dialog, "dgvAvailablePorts");
+                    used.ConfigureGrid();
+                    used.LoadRows(new List<int> { 8080, 2284 });
+                    Assert.Equal(new object[] { 2284, 8080 }, used.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value));
+                    used.SelectRowById(8080);
+                    Assert.Equal(8080, used.GetSelectedId());
+
+                    SortableResultGrid suggested = (SortableResultGrid)Harness.Get(dialog, "dgvSuggestedPorts");
+                    suggested.ConfigureGrid();
+                    suggested.RowSelected += (EventHandler<RowSelectedEventArgs>)Delegate.CreateDelegate(typeof(EventHandler<RowSelectedEventArgs>), dialog, "dgvSuggestedPorts_SelectionChanged");
+                    suggested.LoadRows(new List<int> { 7423, 3197 });
+                    Assert.Equal("3197", portBox.Text);
+                    suggested.SelectRow(1);
+                    Assert.Equal("7423", portBox.Text);
+                }
+            });
+        }
+
+        // Job 15: the options window stores the changed settings; a new font size is applied to
+        // the main window.
+        [Fact]
+        public void OptionsAreStoredAndANewFontSizeIsApplied()
+        {
+            Harness.Ui(() =>
+            {
+                Harness.StartSession();
+                using (MainForm form = Harness.NewMainForm())
+                {
+                    float fontSize = form.Font.Size;
+                    Harness.WhileOpen(dialog => dialog is OptionsDialog, dialog =>
+                    {
+                        ((CheckBox)Harness.Get(dialog, "tooltipsBox")).Checked = false;
+                        ((CheckBox)Harness.Get(dialog, "confirmExitBox")).Checked = false;
+                        ((ComboBox)Harness.Get(dialog, "fontSizeBox")).SelectedItem = AppSettings.FontSizeXLarge;
+                        ((Button)Harness.Get(dialog, "okButton")).PerformClick();
+                    }, () => Harness.Call(form, "OptionsButton_Click", null, EventArgs.Empty));
+
+                    Assert.False(Logger.settings.showToolbar);
+                    Assert.False(Logger.settings.confirmOnExit);
+                    Assert.False(Logger.settings.showGridLines);
+                    Assert.Equal(AppSettings.FontSizeXLarge, Logger.settings.fontSize);
+                    Assert.Equal(AppSettings.FontSizeXLarge, form.Font.Size);
+                    Assert.False(((ToolTip)Harness.Get(form, "toolTip")).Active);
+                }
+            });
+        }
+
+        // Job 16: the details dialog opens from its button, from the tray menu and from the system
+        // menu's command, with the version and the build time.
+        [Fact]
+        public void DetailsOpenFromButtonTrayAndSystemMenu()
+        {
+            Harness.Ui(() =>
+            {
+                Harness.StartSession();
+                using (Harness.Entries(688, "{0} {1}"))
+                using (MainForm form = Harness.NewMainForm())
+                {
+                    Harness.Show(form);
+                    Harness.Set(form, "completelyLoaded", true);
+                    Harness.Call(form, "CreateSystemMenu");
+                    var builds = new List<string>();
+                    Action<Form> close = dialog =>
+                    {
+                        builds.Add(((Label)Harness.Get(dialog, "labelBuild")).Text);
+                        dialog.Close();
+                    };
+
+                    Harness.WhileOpen(dialog => dialog is DetailsDialog, close, () => Harness.Call(form, "DetailsButton_Click", null, EventArgs.Empty));
+                    Harness.WhileOpen(dialog => dialog is DetailsDialog, close, () => Harness.Call(form, "DetailsMenuItem_Click", null, EventArgs.Empty));
+                    Message command = Message.Create(form.Handle, 0x0112, (IntPtr)SystemMenu.FirstCommandId, IntPtr.Zero);
+                    Harness.WhileOpen(dialog => dialog is DetailsDialog, close, () => Harness.Call(form, "WndProc", command));
+
+                    Assert.Equal(3, builds.Count);
+                    Assert.All(builds, build => Assert.Equal(typeof(MainForm).Assembly.GetName().Version + " " + StatusFormatter.FormatTimestamp(Timestamp.BuildAt), build));
+                    Assert.InRange(Timestamp.BuildAt, DateTime.UtcNow.AddDays(-1), DateTime.UtcNow);
+                }
+            });
+        }
+
+        // Job 17: minimising hides the window to the tray and its menu restores it; exit asks when
+        // the setting is on; a busy window only beeps.
+        [Fact]
+        public void TrayHidesRestoresAndAsksBeforeExit()
+        {
+            Harness.Ui(() =>
+            {
+                Harness.StartSession();
+                using (MainForm form = Harness.NewMainForm())
+                {
+                    Harness.Show(form);
+                    Harness.Minimize(form);
+                    Assert.False(form.ShowInTaskbar);
+
+                    Harness.Set(form, "messageBoxIsOpen", true);
+                    Harness.Call(form, "RestoreMenuItem_Click", null, EventArgs.Empty);
+                    Assert.False(form.Visible);
+                    Harness.Set(form, "messageBoxIsOpen", false);
+                    Harness.Call(form, "RestoreMenuItem_Click", null, EventArgs.Empty);
+                    Harness.WaitFor(() => form.Visible && form.WindowState == FormWindowState.Normal);
+                    Assert.True(form.ShowInTaskbar);
+
+                    Logger.settings.confirmOnExit = true;
+                    List<string> questions = Harness.AnswerMessageBoxes(DialogResult.No, () => Harness.Call(form, "ExitMenuItem_Click", null, EventArgs.Empty));
+                    Assert.Equal(new[] { StringTable.GetString427() }, questions);
+                    Assert.False(form.IsDisposed);
+                    Assert.True(form.Visible);
+                }
+            });
+        }
+
+        // Job 18: the client, the log folder and the server link each start their target; a
+        // client that cannot start is logged.
+        [Fact]
+        public void OpenClientLogFolderAndLinkStartTheirTargets()
+        {
+            Harness.Ui(() =>
+            {
+                Harness.StartSession();
+                using (MainForm form = Harness.NewMainForm())
+                {
+                    Harness.Call(form, "OpenClientButton_Click", null, EventArgs.Empty);
+                    string clientPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString435());
+                    Assert.Contains(StringTable.GetString436() + clientPath + StringTable.GetString437(), File.ReadAllText(Logger.logFilePath));
+
+                    string folder = Harness.NewFolder();
+                    string started = Path.Combine(folder, "started");
+                    string target = Path.Combine(folder, "target");
+                    File.WriteAllText(target, "#!/bin/sh\necho started >> '" + started + "'\n");
+                    System.Diagnostics.Process.Start("chmod", "+x " + target).WaitForExit();
+                    using (Harness.Entries(435, target, 433, target))
+                    {
+                        Harness.Call(form, "OpenClientButton_Click", null, EventArgs.Empty);
+                        Harness.Call(form, "OpenLogFolderButton_Click", null, EventArgs.Empty);
+                    }
+                    ((LinkLabel)Harness.Get(form, "serverLink")).Text = target;
+                    Harness.Call(form, "ServerLink_LinkClicked", null, null);
+                    Harness.WaitFor(() => File.Exists(started) && File.ReadAllLines(started).Length == 3);
+                }
+            });
+        }
+
+        // Job 19: each tick shows a message of a shown category with its picture and tooltip.
+        [Fact]
+        public void AdBarShowsMessagesOfShownCategories()
+        {
+            Harness.Ui(() =>
+            {
+                using (AdBarControl bar = new AdBarControl())
+                {
+                    Label message = (Label)Harness.Get(bar, "lbl_Message");
+                    PictureBox picture = (PictureBox)Harness.Get(bar, "pic_ImageWithMessage");
+                    ToolTip tip = (ToolTip)Harness.Get(bar, "tt");
+                    string[] pages = (string[])Harness.Get(bar, "categoryToFilename");
+                    Array ads = (Array)Harness.Get(bar, "ads");
+                    for (int tick = 0; tick < 40; tick++)
+                    {
+                        Harness.Call(bar, "ShowNextAd_Handler", null, EventArgs.Empty);
+                        object ad = ads.GetValue((int)Harness.Get(bar, "currentAdIndex"));
+                        int category = Convert.ToInt32(Harness.Get(ad, "Category"));
+                        Assert.NotEqual(5, category);
+                        Assert.Equal((string)Harness.Get(ad, "Caption"), message.Text);
+                        Assert.NotNull(picture.Image);
+                        Assert.Equal(StringTable.GetText248() + pages[category] + StringTable.GetText249(), tip.GetToolTip(message));
+                    }
+                }
+            });
+        }
+
+        // Job 22: the placement is restored at start and saved at exit, and a window mostly off
+        // screen is moved back.
+        [Fact]
+        public void WindowPlacementIsRestoredSavedAndKeptOnScreen()
+        {
+            Harness.Ui(() =>
+            {
+                Harness.StartSession();
+                using (MainForm form = Harness.NewMainForm())
+                {
+                    Harness.Show(form);
+                    Logger.settings.placement = new WindowPlacement(new Size(600, 450), new Point(30, 40), false);
+                    Harness.Call(form, "RestoreWindowState");
+                    Assert.Equal(new Rectangle(30, 40, 600, 450), form.Bounds);
+
+                    form.Location = new Point(50, 60);
+                    Harness.Call(form, "SaveWindowState");
+                    Assert.Equal(new Point(50, 60), Logger.settings.placement.WindowLocation);
+
+                    Rectangle screen = Screen.PrimaryScreen.WorkingArea;
+                    form.Location = new Point(screen.Right - 50, screen.Bottom - 50);
+                    form.EnsureVisibleOnScreen();
+                    Assert.Equal(new Point(100, 100), form.Location);
+                }
+            });
+        }
+
+        // Job 23: typing in a grid selects the next row whose cell holds the typed text.
+        [Fact]
+        public void TypingInAGridSelectsTheMatchingRow()
+        {
+            Harness.Ui(() =>
+            {
+                Harness.StartSession();
+                using (Form host = new Form())
+                {
+                    UserGridView grid = new UserGridView { Dock = DockStyle.Fill };
+                    host.Controls.Add(grid);
+                    Harness.Show(host);
+                    grid.Initialize();
+                    grid.PopulateUsers(new[] { "anna", "carla", "bert", "carl" }.Select(name => new User { UserName = name }).ToList(), true, true, true);
+                    Assert.Equal("anna", grid.SelectedUser.UserName);
+
+                    foreach (char typed in "carl")
+                        Harness.Call(grid, "OnKeyPress", new KeyPressEventArgs(typed));
+                    Assert.Equal("carl", grid.SelectedUser.UserName);
+                    Harness.Call(grid, "OnKeyPress", new KeyPressEventArgs('a'));
+                    Assert.Equal("carla", grid.SelectedUser.UserName);
+                    Assert.Equal("carla", grid.GetSearchText());
+                }
+            });
+        }
+
+        static string[] Extensions(FileTypeGridView grid)
+        {
+            return grid.FileTypes.Select(type => type.fileExtension).ToArray();
+        }
+    }
+}
