@@ -26,9 +26,12 @@ namespace App.FileTypeViews
         internal void Initialize()
         {
             Columns.Clear();
-            nameColumn = AddTextColumn("User");
+            // The name and enabled columns keep their widths; the folder column fills the rest.
+            nameColumn = AddSizedTextColumn("User", 120);
             folderColumn = AddTextColumn("Root folder");
-            enabledColumn = AddCheckBoxColumn("Enabled");
+            enabledColumn = AddFixedWidthCheckBoxColumn("Enabled", 60);
+            SetAutoSizeEnabled(nameColumn, false);
+            SetAutoSizeEnabled(enabledColumn, false);
             AddSearchColumn(nameColumn);
             AddSearchColumn(folderColumn);
 
