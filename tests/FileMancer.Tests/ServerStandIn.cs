@@ -60,6 +60,14 @@ namespace FileMancer.Tests
             return Packet.Create(message);
         }
 
+        // The replies to the main window's start: Connect, then SetPort, then GetUsers.
+        internal void ReceiveHandshake()
+        {
+            ReceiveResponse();
+            ReceiveResponse();
+            ReceiveResponse();
+        }
+
         // The next response, after any notifications before it.
         internal Response ReceiveResponse()
         {

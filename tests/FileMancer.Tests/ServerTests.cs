@@ -84,9 +84,7 @@ namespace FileMancer.Tests
                 using (MainForm form = MainWindow())
                 using (ServerStandIn server = new ServerStandIn())
                 {
-                    server.ReceiveResponse();
-                    server.ReceiveResponse();
-                    server.ReceiveResponse();
+                    server.ReceiveHandshake();
                     Logger.AddUser("ann", "a", "/srv/ann", new FileFilter(), true);
                     server.ReceiveResponse();
                     Logger.AddUser("bob", "b", "/srv/bob", new FileFilter(), false);
@@ -124,9 +122,7 @@ namespace FileMancer.Tests
                 using (MainForm form = MainWindow())
                 using (ServerStandIn server = new ServerStandIn())
                 {
-                    server.ReceiveResponse();
-                    server.ReceiveResponse();
-                    server.ReceiveResponse();
+                    server.ReceiveHandshake();
 
                     UserEditDialog blank = EditDialog(new User(), true);
                     Fill(blank, "  ", "secret", folder);
@@ -166,9 +162,7 @@ namespace FileMancer.Tests
                 using (MainForm form = MainWindow())
                 using (ServerStandIn server = new ServerStandIn())
                 {
-                    server.ReceiveResponse();
-                    server.ReceiveResponse();
-                    server.ReceiveResponse();
+                    server.ReceiveHandshake();
                     Logger.AddUser("ann", "old", folder, new FileFilter(), true);
                     server.ReceiveResponse();
                     Logger.GetUsers();
@@ -205,9 +199,7 @@ namespace FileMancer.Tests
                 using (MainForm form = MainWindow())
                 using (ServerStandIn server = new ServerStandIn())
                 {
-                    server.ReceiveResponse();
-                    server.ReceiveResponse();
-                    server.ReceiveResponse();
+                    server.ReceiveHandshake();
                     UserGridView grid = (UserGridView)Harness.Get(form, "usersGridView");
                     grid.PopulateUsers(new List<User> { new User { UserName = "ghost" } }, true, true, true);
 
