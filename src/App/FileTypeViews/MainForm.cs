@@ -565,7 +565,9 @@ namespace App.FileTypeViews {
     #region property IsWindowMinimized
     public static bool IsWindowMinimized {
       get {
-        return Instance.WindowState == FormWindowState.Minimized;
+        // A window hidden in the tray counts as minimized: Mono reads a hidden window's state as
+        // normal.
+        return Instance.WindowState == FormWindowState.Minimized || !Instance.Visible && !Instance.ShowInTaskbar;
       }
     }
     #endregion
@@ -825,10 +827,9 @@ namespace App.FileTypeViews {
 
     #region IsBusy
     bool IsBusy(bool beep = true) {
-      // && binds tighter than ||. Busy means a box is open, or the window is shown, not minimized,
-      // yet cannot take focus, for example while a modal dialog owns it. A window hidden in the
-      // tray is not busy, though Mono reads its state as normal.
-      bool busy = messageBoxIsOpen || WindowState != FormWindowState.Minimized && Visible && !CanFocus;
+      // && binds tighter than ||. Busy means a box is open, or the window is not minimized yet
+      // cannot take focus, for example while a modal dialog owns it.
+      bool busy = messageBoxIsOpen || !IsWindowMinimized && !CanFocus;
       if (busy && beep) {
         Logger.PlayWarningBeep();
       }
@@ -844,9 +845,8 @@ namespace App.FileTypeViews {
         Invoke(invokeMethod);
         return;
       }
-      // The system menu is recreated after restoring from the tray. A window hidden in the tray
-      // may no longer read as minimized (Mono reads the state of a hidden window as normal).
-      if (IsWindowMinimized || !Visible) {
+      // The system menu is recreated after restoring from the tray.
+      if (IsWindowMinimized) {
         base.Show();
         ShowInTaskbar = true;
         WindowState = FormWindowState.Normal;
