@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.IO.Pipes;
+using System.Linq;
 using App.FileTypeViews;
 using FileMancer.CommonAdmin;
 using Resources;
@@ -82,12 +83,13 @@ namespace FileMancer.Tests
         {
             Harness.SetStatic(typeof(ServerEvents), "ResponseReceived", null);
             Harness.SetStatic(typeof(ServerEvents), "NotificationReceived", null);
-            ServerEvents.Disconnect();
-            foreach (Process server in new[] { Process, (Process)Harness.Get(typeof(Logger), "process") })
+            // The server goes first: it may end by itself once its client has gone.
+            foreach (Process server in new[] { Process, (Process)Harness.Get(typeof(Logger), "process") }.Distinct())
             {
                 if (server != null && !server.HasExited)
                     server.Kill();
             }
+            ServerEvents.Disconnect();
             Harness.SetStatic(typeof(Logger), "process", null);
             entries.Dispose();
             savedStateEntries.Dispose();
