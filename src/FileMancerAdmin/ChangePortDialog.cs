@@ -56,15 +56,11 @@ namespace FileMancerAdmin
                 if (port < 1024 || port > 65535)
                 {
                     MainForm.Instance.ShowMessage(this, StringTable.GetText324(), MessageBoxIcon.Hand);
-                    // Resetting DialogResult keeps the form open, since btnOk otherwise closes it
-                    // with OK.
-                    DialogResult = DialogResult.None;
                     return;
                 }
                 else if (port == Logger.settings.recentLimit)
                 {
                     MainForm.Instance.ShowMessage(this, StringTable.GetText325(), MessageBoxIcon.Hand);
-                    DialogResult = DialogResult.None;
                     return;
                 }
                 else if (Installer.ReadEntryIds(true).Contains(port))
@@ -73,13 +69,14 @@ namespace FileMancerAdmin
                     // anyway.
                     if (!MainForm.Instance.AskYesNo(this, string.Format(StringTable.GetText326(), port) + Environment.NewLine + StringTable.GetText327()))
                     {
-                        DialogResult = DialogResult.None;
                         return;
                     }
                 }
 
                 selectedPort = port;
             }
+            // An empty or non-numeric port closes with OK and leaves selectedPort at 0.
+            DialogResult = DialogResult.OK;
         }
 
         private void ChangePortDialog_Load(object sender, EventArgs e)
@@ -161,7 +158,6 @@ namespace FileMancerAdmin
             btnCancel.UseVisualStyleBackColor = true;
 
             btnOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            btnOk.DialogResult = DialogResult.OK;
             btnOk.Location = new Point(358, 309);
             btnOk.Name = StringTable.GetText274();
             btnOk.Size = new Size(75, 23);

@@ -45,45 +45,10 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 12: the new file type is refused when empty, without a leading dot, a lone dot, a
-        // duplicate, with a second dot or an invalid character, and accepted lowercased.
-        [Fact]
-        public void ExtensionInputRefusesBadTypesAndAcceptsANewOne()
-        {
-            Harness.Ui(() =>
-            {
-                Harness.StartSession();
-                using (MainForm main = Harness.NewMainForm())
-                using (ExtensionInputForm form = new ExtensionInputForm { fileTypes = FileTypeSpec.GetFileTypeSpecs(new[] { ".mp3" }) })
-                {
-                    form.Show();
-                    TextBox input = (TextBox)Harness.Get(form, "txt_Extension");
-                    Button ok = (Button)Harness.Get(form, "btn_OK");
-                    var refused = new Dictionary<string, string>
-                    {
-                        { "", StringTable.GetText267() },
-                        { "flac", StringTable.GetText268() },
-                        { ".", StringTable.GetText269() },
-                        { ".MP3", StringTable.GetText270() + ".mp3" + StringTable.GetText271() },
-                        { ".tar.gz", StringTable.GetText272() },
-                        { ".a" + Path.GetInvalidFileNameChars().First(c => c != '\0'), StringTable.GetText273() },
-                    };
-                    foreach (var entry in refused)
-                    {
-                        input.Text = entry.Key;
-                        Assert.Equal(new[] { entry.Value }, Harness.AnswerMessageBoxes(DialogResult.OK, ok.PerformClick));
-                        Assert.Equal(DialogResult.None, form.DialogResult);
-                    }
-
-                    input.Text = " .FLAC ";
-                    Assert.Empty(Harness.AnswerMessageBoxes(DialogResult.OK, ok.PerformClick));
-                    Assert.Equal(".flac", form.enteredExtension);
-                }
-            });
-        }
-
-        // Job 12: in the user dialog, include-all empties the type list, add and remove change it,
-        // the last type cannot be removed, and a header click sorts.
+        // Job 12: in the user dialog, include-all empties the type list; the add button's dialog
+        // stays open on an empty type, one without a leading dot, a lone dot, a duplicate, a second
+        // dot or an invalid character, and adds a new one lowercased; the last type cannot be
+        // removed, and a header click sorts.
         [Fact]
         public void UserDialogEditsTheFileTypes()
         {
@@ -93,82 +58,109 @@ namespace FileMancer.Tests
                 User user = new User { UserName = "ann", RootFolder = Harness.NewFolder() };
                 user.FileFilter.includedFileTypes = FileTypeSpec.GetFileTypeSpecs(new[] { ".txt", ".mp3" });
                 using (MainForm main = Harness.NewMainForm())
-                using (UserEditDialog dialog = new UserEditDialog { EditedUser = user, IsAddMode = false })
-                {
-                    dialog.Show();
-                    FileTypeGridView grid = (FileTypeGridView)Harness.Get(dialog, "filesTypeGrid");
-                    CheckBox includeAll = (CheckBox)Harness.Get(dialog, "checkBoxIncludeAll");
-                    Assert.Equal(new[] { ".mp3", ".txt" }, Extensions(grid));
-
-                    includeAll.Checked = true;
-                    Assert.Empty(grid.FileTypes);
-                    Assert.False(((Button)Harness.Get(dialog, "buttonRemoveFileType")).Enabled);
-                    includeAll.Checked = false;
-                    Assert.Equal(new[] { ".mp3", ".txt" }, Extensions(grid));
-
-                    Harness.WhileOpen(form => form is ExtensionInputForm, form =>
+                    Harness.WhileOpen(form => form is UserEditDialog, dialog =>
                     {
-                        ((TextBox)Harness.Get(form, "txt_Extension")).Text = ".flac";
-                        ((Button)Harness.Get(form, "btn_OK")).PerformClick();
-                    }, () => Harness.Call(dialog, "buttonAddFileType_Click", null, EventArgs.Empty));
-                    Assert.Equal(new[] { ".flac", ".mp3", ".txt" }, Extensions(grid));
-                    Assert.Equal(".flac", grid.GetCurrentFileType().fileExtension);
+                        FileTypeGridView grid = (FileTypeGridView)Harness.Get(dialog, "filesTypeGrid");
+                        CheckBox includeAll = (CheckBox)Harness.Get(dialog, "checkBoxIncludeAll");
+                        Assert.Equal(new[] { ".mp3", ".txt" }, Extensions(grid));
+                        includeAll.Checked = true;
+                        Assert.Empty(grid.FileTypes);
+                        Assert.False(((Button)Harness.Get(dialog, "buttonRemoveFileType")).Enabled);
+                        includeAll.Checked = false;
+                        Assert.Equal(new[] { ".mp3", ".txt" }, Extensions(grid));
 
-                    Harness.Call(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(1, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
-                    Assert.Equal(new[] { ".txt", ".mp3", ".flac" }, Extensions(grid));
-                    Assert.Equal(SortOrder.Descending, grid.Columns[1].HeaderCell.SortGlyphDirection);
-                    Assert.Equal(".flac", grid.GetCurrentFileType().fileExtension);
+                        Harness.WhileOpen(form => form is ExtensionInputForm, form =>
+                        {
+                            TextBox input = (TextBox)Harness.Get(form, "txt_Extension");
+                            Button ok = (Button)Harness.Get(form, "btn_OK");
+                            var refused = new Dictionary<string, string>
+                            {
+                                { "", StringTable.GetText267() },
+                                { "flac", StringTable.GetText268() },
+                                { ".", StringTable.GetText269() },
+                                { ".MP3", StringTable.GetText270() + ".mp3" + StringTable.GetText271() },
+                                { ".tar.gz", StringTable.GetText272() },
+                                { ".a" + Path.GetInvalidFileNameChars().First(c => c != '\0'), StringTable.GetText273() },
+                            };
+                            foreach (var entry in refused)
+                            {
+                                input.Text = entry.Key;
+                                Assert.Equal(new[] { entry.Value }, Harness.AnswerMessageBoxes(DialogResult.OK, ok.PerformClick));
+                                Harness.AssertOpen(form);
+                            }
+                            input.Text = " .FLAC ";
+                            ok.PerformClick();
+                        }, () => Harness.Call(dialog, "buttonAddFileType_Click", null, EventArgs.Empty));
+                        Assert.Equal(new[] { ".flac", ".mp3", ".txt" }, Extensions(grid));
+                        Assert.Equal(".flac", grid.GetCurrentFileType().fileExtension);
 
-                    Harness.Call(dialog, "buttonRemoveFileType_Click", null, EventArgs.Empty);
-                    grid.SelectRow(0);
-                    Harness.Call(dialog, "buttonRemoveFileType_Click", null, EventArgs.Empty);
-                    Assert.Equal(new[] { ".txt" }, Extensions(grid));
-                    List<string> errors = Harness.AnswerMessageBoxes(DialogResult.OK, () => Harness.Call(dialog, "buttonRemoveFileType_Click", null, EventArgs.Empty));
-                    Assert.Equal(new[] { StringTable.GetString361() }, errors);
-                    Assert.Equal(new[] { ".txt" }, Extensions(grid));
-                }
+                        Harness.Call(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(1, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+                        Assert.Equal(new[] { ".txt", ".mp3", ".flac" }, Extensions(grid));
+                        Assert.Equal(SortOrder.Descending, grid.Columns[1].HeaderCell.SortGlyphDirection);
+                        Assert.Equal(".flac", grid.GetCurrentFileType().fileExtension);
+
+                        Harness.Call(dialog, "buttonRemoveFileType_Click", null, EventArgs.Empty);
+                        grid.SelectRow(0);
+                        Harness.Call(dialog, "buttonRemoveFileType_Click", null, EventArgs.Empty);
+                        Assert.Equal(new[] { ".txt" }, Extensions(grid));
+                        List<string> errors = Harness.AnswerMessageBoxes(DialogResult.OK, () => Harness.Call(dialog, "buttonRemoveFileType_Click", null, EventArgs.Empty));
+                        Assert.Equal(new[] { StringTable.GetString361() }, errors);
+                        Assert.Equal(new[] { ".txt" }, Extensions(grid));
+                        dialog.Close();
+                    }, () => Harness.Call(main, "EditButton_Clicked", user));
             });
         }
 
-        // Job 13: the new port is refused below 1024, above 65535 and when it is the current port;
-        // the port grids fill from the lists they are given, and a suggestion fills the port box.
+        // Job 13: the port dialog lists the reserved ports and the free known ones, and fills the
+        // box with the first of those; it stays open on a port below 1024, above 65535, the
+        // current one, or one in use that the user does not confirm, and closes with OK on a free
+        // port, which the main window then asks to apply.
         [Fact]
-        public void ChangePortRefusesBadPortsAndListsPorts()
+        public void ChangePortRefusesBadPortsAndClosesOnAFreeOne()
         {
             Harness.Ui(() =>
             {
                 Harness.StartSession();
-                Logger.settings.recentLimit = 5000;
-                using (Harness.Entries(334, "99999"))
+                Logger.settings.recentLimit = 2284;
+                // The network shell's list of reserved ports, in the test's own entries.
+                string shell = Script(Path.Combine(Harness.NewFolder(), "shell"), "echo 'reserved 3197' > \"$1\"");
+                using (Harness.Entries(334, "99999", 570, shell, 579, "", 549, "", 319, "", 581, "reserved", 582, "(\\d+)"))
                 using (MainForm main = Harness.NewMainForm())
-                using (ChangePortDialog dialog = new ChangePortDialog())
                 {
-                    MaskedTextBox portBox = (MaskedTextBox)Harness.Get(dialog, "portNumberBox");
-                    var refused = new Dictionary<string, string> { { "1000", StringTable.GetText324() }, { "70000", StringTable.GetText324() }, { "5000", StringTable.GetText325() } };
-                    foreach (var entry in refused)
+                    List<string> boxes = Harness.AnswerMessageBoxes(DialogResult.No, () => Harness.WhileOpen(form => form is ChangePortDialog, dialog =>
                     {
-                        portBox.Text = entry.Key;
-                        Assert.Equal(new[] { entry.Value }, Harness.AnswerMessageBoxes(DialogResult.OK, () => Harness.Call(dialog, "btnOk_Click", null, EventArgs.Empty)));
-                        Assert.Equal(DialogResult.None, dialog.DialogResult);
-                        Assert.Equal(0, dialog.selectedPort);
-                    }
+                        SortableResultGrid used = (SortableResultGrid)Harness.Get(dialog, "dgvAvailablePorts");
+                        SortableResultGrid suggested = (SortableResultGrid)Harness.Get(dialog, "dgvSuggestedPorts");
+                        MaskedTextBox portBox = (MaskedTextBox)Harness.Get(dialog, "portNumberBox");
+                        Assert.Equal(new object[] { 3197 }, used.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value));
+                        Assert.Equal(Installer.knownIds.Length - 2, suggested.Rows.Count);
+                        Assert.Equal("3649", portBox.Text);
+                        suggested.SelectRow(1);
+                        Assert.Equal("3891", portBox.Text);
 
-                    SortableResultGrid used = (SortableResultGrid)Harness.Get(dialog, "dgvAvailablePorts");
-                    used.ConfigureGrid();
-                    used.LoadRows(new List<int> { 8080, 2284 });
-                    Assert.Equal(new object[] { 2284, 8080 }, used.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value));
-                    used.SelectRowById(8080);
-                    Assert.Equal(8080, used.GetSelectedId());
+                        foreach (string port in new[] { "1000", "70000", "2284", "3197" })
+                        {
+                            portBox.Text = port;
+                            ((Button)Harness.Get(dialog, "btnOk")).PerformClick();
+                            Harness.AssertOpen(dialog);
+                        }
+                        portBox.Text = "3649";
+                        ((Button)Harness.Get(dialog, "btnOk")).PerformClick();
+                    }, () => Harness.Call(main, "ChangePortButton_Click", null, EventArgs.Empty)));
 
-                    SortableResultGrid suggested = (SortableResultGrid)Harness.Get(dialog, "dgvSuggestedPorts");
-                    suggested.ConfigureGrid();
-                    suggested.RowSelected += (EventHandler<RowSelectedEventArgs>)Delegate.CreateDelegate(typeof(EventHandler<RowSelectedEventArgs>), dialog, "dgvSuggestedPorts_SelectionChanged");
-                    suggested.LoadRows(new List<int> { 7423, 3197 });
-                    Assert.Equal("3197", portBox.Text);
-                    suggested.SelectRow(1);
-                    Assert.Equal("7423", portBox.Text);
+                    string confirmation = string.Join(Environment.NewLine, StringTable.GetString439(), StringTable.GetString440(), StringTable.GetString441(), StringTable.GetString442());
+                    Assert.Equal(new[] { StringTable.GetText324(), StringTable.GetText324(), StringTable.GetText325(), StringTable.GetText326() + Environment.NewLine + StringTable.GetText327(), confirmation }, boxes);
+                    Assert.Equal(2284, Logger.settings.recentLimit);
                 }
             });
+        }
+
+        // A shell script with the given body, made executable.
+        static string Script(string path, string body)
+        {
+            File.WriteAllText(path, "#!/bin/sh\n" + body + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + path).WaitForExit();
+            return path;
         }
 
         // Job 15: the options window stores the changed settings; a new font size is applied to

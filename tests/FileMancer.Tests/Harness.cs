@@ -235,16 +235,28 @@ namespace FileMancer.Tests
 
         /// <summary>
         /// Runs an action that opens modal windows and answers each matching one once, from a
-        /// timer of the window loop.
+        /// timer of the window loop. An answer that fails closes its window, and the failure is
+        /// thrown once the action has returned.
         /// </summary>
         internal static void WhileOpen(Func<Form, bool> match, Action<Form> answer, Action action)
         {
             var answered = new HashSet<Form>();
+            Exception failure = null;
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && match(f) && answered.Add(f)).ToList())
-                    answer(form);
+                {
+                    try
+                    {
+                        answer(form);
+                    }
+                    catch (Exception error)
+                    {
+                        failure = failure ?? error;
+                        form.Close();
+                    }
+                }
             };
             timer.Start();
             try
@@ -256,6 +268,25 @@ namespace FileMancer.Tests
                 timer.Stop();
                 timer.Dispose();
             }
+            if (failure != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+        }
+
+        // A modal window that a refused value leaves open: shown, and not closing with a result.
+        internal static void AssertOpen(Form form)
+        {
+            Assert.True(form.Visible);
+            Assert.Equal(DialogResult.None, form.DialogResult);
+        }
+
+        /// <summary>
+        /// Leaves a main window as a finished Load leaves it: loaded, with its Load handler, which
+        /// Mono raises again when the window's handle is re-created.
+        /// </summary>
+        internal static void Loaded(MainForm form)
+        {
+            Set(form, "completelyLoaded", true);
+            form.Load += (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "OnMainFormLoad");
         }
 
         /// <summary>

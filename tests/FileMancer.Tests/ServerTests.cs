@@ -108,11 +108,12 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 9: the add dialog sends a user whose name, folder and exclusions hold the format's
-        // separators and a line break, the server keeps them unchanged, and its reply closes the
-        // dialog; a blank name is refused before anything is sent.
+        // Job 9: the add dialog refuses a blank name and shows the server's error for a name it
+        // has, staying open each time; it closes only on the server's reply to a user whose name,
+        // folder and exclusions hold the format's separators and a line break, and the main window
+        // then asks for the users and selects the new one, stored unchanged.
         [Fact]
-        public void AddUserSendsTheUserUnchangedAndRefusesABlankName()
+        public void AddUserClosesOnTheServersReplyAndSelectsTheNewUser()
         {
             Harness.Ui(() =>
             {
@@ -123,26 +124,35 @@ namespace FileMancer.Tests
                 using (ServerStandIn server = new ServerStandIn())
                 {
                     server.ReceiveHandshake();
+                    Logger.AddUser("ann", "a", folder, new FileFilter(), true);
+                    server.ReceiveResponse();
+                    string name = "x;y=z%\r\n$|w";
 
-                    UserEditDialog blank = EditDialog(new User(), true);
-                    Fill(blank, "  ", "secret", folder);
-                    List<string> errors = Harness.AnswerMessageBoxes(DialogResult.OK, () => ((Button)Harness.Get(blank, "buttonOK")).PerformClick());
-                    Assert.Equal(new[] { StringTable.GetText351() }, errors);
-                    blank.Dispose();
+                    Harness.WhileOpen(dialog => dialog is UserEditDialog, dialog =>
+                    {
+                        Button ok = (Button)Harness.Get(dialog, "buttonOK");
+                        Fill(dialog, "  ", "secret", folder);
+                        Assert.Equal(new[] { StringTable.GetText351() }, Harness.AnswerMessageBoxes(DialogResult.OK, ok.PerformClick));
+                        Harness.AssertOpen(dialog);
 
-                    UserEditDialog dialog = EditDialog(new User(), true);
-                    Fill(dialog, "x;y=z%\r\n$|w", "p;=%", folder);
-                    ((TextBox)Harness.Get(dialog, "textBoxExcludes")).Lines = new[] { "one;two=three", "%four$|" };
-                    ((Button)Harness.Get(dialog, "buttonOK")).PerformClick();
-                    Assert.False(dialog.Enabled);
+                        Fill(dialog, "ann", "secret", folder);
+                        ok.PerformClick();
+                        List<string> errors = Harness.AnswerMessageBoxes(DialogResult.OK, () => server.ReceiveResponse());
+                        Assert.Contains("ann", Assert.Single(errors));
+                        Harness.AssertOpen(dialog);
+                        Assert.True(dialog.Enabled);
 
-                    Response reply = server.ReceiveResponse();
-                    Assert.Equal(CommandType.AddUser, reply.commandType);
-                    Assert.Equal(DialogResult.OK, dialog.DialogResult);
-                    Assert.True(dialog.IsDisposed || !dialog.Visible);
-                    Logger.GetUsers();
-                    User stored = Logger.LoadUsers(server.ReceiveResponse().message).Values.Single();
-                    Assert.Equal("x;y=z%\r\n$|w", stored.UserName);
+                        Fill(dialog, name, "p;=%", folder);
+                        ((TextBox)Harness.Get(dialog, "textBoxExcludes")).Lines = new[] { "one;two=three", "%four$|" };
+                        ok.PerformClick();
+                        Harness.AssertOpen(dialog);
+                        Assert.Equal(CommandType.AddUser, server.ReceiveResponse().commandType);
+                    }, () => Harness.Call(form, "AddUserButton_Click", null, EventArgs.Empty));
+
+                    Assert.Equal(name, Harness.Get(form, "addUsername"));
+                    Assert.Equal(CommandType.GetUsers, server.ReceiveResponse().commandType);
+                    User stored = ((UserGridView)Harness.Get(form, "usersGridView")).SelectedUser;
+                    Assert.Equal(name, stored.UserName);
                     Assert.Equal("p;=%", stored.Password);
                     Assert.Equal(folder, stored.RootFolder);
                     Assert.Equal(new[] { "one;two=three", "%four$|" }, stored.FileFilter.excludes);
@@ -151,7 +161,9 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 10: an unchanged edit closes without sending; a changed password is sent.
+        // Job 10: an unchanged edit closes at once; a changed name is checked, and the dialog stays
+        // open on a blank one; a changed password is sent, the server's reply closes the dialog,
+        // and the main window asks for the users again.
         [Fact]
         public void EditUserSendsOnlyAChange()
         {
@@ -168,20 +180,25 @@ namespace FileMancer.Tests
                     Logger.GetUsers();
                     User ann = Logger.LoadUsers(server.ReceiveResponse().message)["ann"];
 
-                    UserEditDialog unchanged = EditDialog(ann, false);
-                    ((Button)Harness.Get(unchanged, "buttonOK")).PerformClick();
-                    Assert.Equal(DialogResult.OK, unchanged.DialogResult);
-                    unchanged.Dispose();
-                    Logger.GetUsers();
+                    Harness.WhileOpen(dialog => dialog is UserEditDialog, dialog => ((Button)Harness.Get(dialog, "buttonOK")).PerformClick(),
+                        () => Harness.Call(form, "EditButton_Clicked", ann));
+                    Assert.Equal("ann", Harness.Get(form, "editUsername"));
                     Assert.Equal(CommandType.GetUsers, server.ReceiveResponse().commandType);
 
-                    UserEditDialog changed = EditDialog(ann, false);
-                    ((TextBox)Harness.Get(changed, "textPassword")).Text = "new";
-                    ((Button)Harness.Get(changed, "buttonOK")).PerformClick();
-                    Assert.Equal(CommandType.EditUser, server.ReceiveResponse().commandType);
-                    Assert.Equal(DialogResult.OK, changed.DialogResult);
-                    Logger.GetUsers();
-                    User edited = Logger.LoadUsers(server.ReceiveResponse().message)["ann"];
+                    Harness.WhileOpen(dialog => dialog is UserEditDialog, dialog =>
+                    {
+                        Button ok = (Button)Harness.Get(dialog, "buttonOK");
+                        Fill(dialog, "", "new", folder);
+                        Assert.Equal(new[] { StringTable.GetText351() }, Harness.AnswerMessageBoxes(DialogResult.OK, ok.PerformClick));
+                        Harness.AssertOpen(dialog);
+                        Fill(dialog, "ann", "new", folder);
+                        ok.PerformClick();
+                        Harness.AssertOpen(dialog);
+                        Assert.Equal(CommandType.EditUser, server.ReceiveResponse().commandType);
+                    }, () => Harness.Call(form, "EditButton_Clicked", ann));
+                    Assert.Equal("ann", Harness.Get(form, "editUsername"));
+                    Assert.Equal(CommandType.GetUsers, server.ReceiveResponse().commandType);
+                    User edited = Logger.users["ann"];
                     Assert.Equal("new", edited.Password);
                     Assert.Equal(ann.Id, edited.Id);
                 }
@@ -232,14 +249,7 @@ namespace FileMancer.Tests
             return form;
         }
 
-        static UserEditDialog EditDialog(User user, bool adding)
-        {
-            UserEditDialog dialog = new UserEditDialog { EditedUser = user, IsAddMode = adding };
-            dialog.Show();
-            return dialog;
-        }
-
-        static void Fill(UserEditDialog dialog, string name, string password, string folder)
+        static void Fill(Form dialog, string name, string password, string folder)
         {
             ((TextBox)Harness.Get(dialog, "textUserName")).Text = name;
             ((TextBox)Harness.Get(dialog, "textPassword")).Text = password;

@@ -45,10 +45,8 @@ namespace App.FileTypeViews
         {
             // Check the extension.
 
-            this.DialogResult = DialogResult.OK;
-            // DialogResult is set to OK first and every failed check below resets it to None
-            // through ShowError, so the dialog closes only when all checks pass. Lowercasing makes
-            // ".TXT" and ".txt" count as the same extension in the duplicate check.
+            // The dialog closes with OK only when all checks pass. Lowercasing makes ".TXT" and
+            // ".txt" count as the same extension in the duplicate check.
             this.enteredExtension = this.txt_Extension.Text.Trim().ToLower();
 
             // Ensure not empty.
@@ -101,13 +99,12 @@ namespace App.FileTypeViews
                     return;
                 }
             }
+            this.DialogResult = DialogResult.OK;
         }
         // Show an error;
         private void ShowError(string message, params object[] args)
         {
             MainForm.Instance.ShowMessage(this, string.Format(message, args), MessageBoxIcon.Error);
-            // None keeps the dialog open even though the OK button's own DialogResult is OK.
-            this.DialogResult = DialogResult.None;
             this.txt_Extension.Focus();
         }
         private void FileTypeCreationForm_Loaded(object sender, EventArgs e)
@@ -138,7 +135,6 @@ namespace App.FileTypeViews
             // btn_OK
             //
             this.btn_OK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            this.btn_OK.DialogResult = DialogResult.OK;
             this.btn_OK.Location = new Point(71, 51);
             this.btn_OK.Name = StringTable.GetText274();
             this.btn_OK.Size = new Size(75, 23);

@@ -87,7 +87,6 @@ namespace App.FileTypeViews
 			// buttonOK
 			// 
 			this.buttonOK.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-			this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.buttonOK.Location = new System.Drawing.Point(251, 444);
 			this.buttonOK.Name = StringTable.GetText274();
 			this.buttonOK.Size = new System.Drawing.Size(75, 23);

@@ -213,10 +213,7 @@ namespace App.FileTypeViews
 
 		private void formBase_okButton_Click(object sender, EventArgs e)
 		{
-			// The designer gives buttonOK DialogResult.OK, which would close the form on click;
-			// resetting it keeps the dialog open until the server confirms or the edit proves
-			// unchanged.
-			DialogResult = DialogResult.None;
+			// The dialog stays open until the server confirms or the edit proves unchanged.
 			string userName = textUserName.Text.Trim();
 			string password = textPassword.Text.Trim();
 			bool enabled = checkBoxEnabled.Checked;
