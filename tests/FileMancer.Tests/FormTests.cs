@@ -25,6 +25,7 @@ namespace FileMancer.Tests
                 using (MainForm form = Harness.NewMainForm())
                 {
                     Harness.Show(form);
+                    Harness.Loaded(form);
                     Harness.Minimize(form);
                     Thread waiting = null;
                     try
@@ -193,7 +194,8 @@ namespace FileMancer.Tests
         }
 
         // Job 16: the details dialog opens from its button, from the tray menu and from the system
-        // menu's command, with the version and the build time.
+        // menu's command, with the version and the build time; restoring the window closes an open
+        // one, which opens again afterwards.
         [Fact]
         public void DetailsOpenFromButtonTrayAndSystemMenu()
         {
@@ -204,7 +206,7 @@ namespace FileMancer.Tests
                 using (MainForm form = Harness.NewMainForm())
                 {
                     Harness.Show(form);
-                    Harness.Set(form, "completelyLoaded", true);
+                    Harness.Loaded(form);
                     Harness.Call(form, "CreateSystemMenu");
                     var builds = new List<string>();
                     Action<Form> close = dialog =>
@@ -217,16 +219,24 @@ namespace FileMancer.Tests
                     Harness.WhileOpen(dialog => dialog is DetailsDialog, close, () => Harness.Call(form, "DetailsMenuItem_Click", null, EventArgs.Empty));
                     Message command = Message.Create(form.Handle, 0x0112, (IntPtr)SystemMenu.FirstCommandId, IntPtr.Zero);
                     Harness.WhileOpen(dialog => dialog is DetailsDialog, close, () => Harness.Call(form, "WndProc", command));
+                    Form restored = null;
+                    Harness.WhileOpen(dialog => dialog is DetailsDialog, dialog =>
+                    {
+                        restored = dialog;
+                        form.RestoreWindow();
+                    }, () => Harness.Call(form, "DetailsButton_Click", null, EventArgs.Empty));
+                    Assert.True(restored.IsDisposed);
+                    Harness.WhileOpen(dialog => dialog is DetailsDialog, close, () => Harness.Call(form, "DetailsButton_Click", null, EventArgs.Empty));
 
-                    Assert.Equal(3, builds.Count);
+                    Assert.Equal(4, builds.Count);
                     Assert.All(builds, build => Assert.Equal(typeof(MainForm).Assembly.GetName().Version + " " + StatusFormatter.FormatTimestamp(Timestamp.BuildAt), build));
                     Assert.InRange(Timestamp.BuildAt, DateTime.UtcNow.AddDays(-1), DateTime.UtcNow);
                 }
             });
         }
 
-        // Job 17: minimising hides the window to the tray and its menu restores it; exit asks when
-        // the setting is on; a busy window only beeps.
+        // Job 17: minimising hides the loaded window to the tray and its menu restores it, with the
+        // session going on; exit asks when the setting is on; a busy window only beeps.
         [Fact]
         public void TrayHidesRestoresAndAsksBeforeExit()
         {
@@ -236,16 +246,23 @@ namespace FileMancer.Tests
                 using (MainForm form = Harness.NewMainForm())
                 {
                     Harness.Show(form);
-                    Harness.Minimize(form);
-                    Assert.False(form.ShowInTaskbar);
+                    Harness.Loaded(form);
+                    List<string> errors = Harness.AnswerMessageBoxes(DialogResult.OK, () =>
+                    {
+                        Harness.Minimize(form);
+                        Assert.False(form.ShowInTaskbar);
 
-                    Harness.Set(form, "messageBoxIsOpen", true);
-                    Harness.Call(form, "RestoreMenuItem_Click", null, EventArgs.Empty);
-                    Assert.False(form.Visible);
-                    Harness.Set(form, "messageBoxIsOpen", false);
-                    Harness.Call(form, "RestoreMenuItem_Click", null, EventArgs.Empty);
-                    Harness.WaitFor(() => form.Visible && form.WindowState == FormWindowState.Normal);
-                    Assert.True(form.ShowInTaskbar);
+                        Harness.Set(form, "messageBoxIsOpen", true);
+                        Harness.Call(form, "RestoreMenuItem_Click", null, EventArgs.Empty);
+                        Assert.False(form.Visible);
+                        Harness.Set(form, "messageBoxIsOpen", false);
+                        Harness.Call(form, "RestoreMenuItem_Click", null, EventArgs.Empty);
+                        Harness.WaitFor(() => form.Visible && form.WindowState == FormWindowState.Normal);
+                        Assert.True(form.ShowInTaskbar);
+                    });
+                    Assert.Empty(errors);
+                    Logger.Log("restored");
+                    Assert.EndsWith("restored", File.ReadAllLines(Logger.logFilePath).Last());
 
                     Logger.settings.confirmOnExit = true;
                     List<string> questions = Harness.AnswerMessageBoxes(DialogResult.No, () => Harness.Call(form, "ExitMenuItem_Click", null, EventArgs.Empty));
@@ -256,8 +273,8 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 18: the client, the log folder and the server link each start their target; a
-        // client that cannot start is logged.
+        // Job 18: the client beside the program, the log folder and the server link each start
+        // their target; a client that cannot start is logged.
         [Fact]
         public void OpenClientLogFolderAndLinkStartTheirTargets()
         {
@@ -272,10 +289,10 @@ namespace FileMancer.Tests
 
                     string folder = Harness.NewFolder();
                     string started = Path.Combine(folder, "started");
-                    string target = Path.Combine(folder, "target");
-                    File.WriteAllText(target, "#!/bin/sh\necho started >> '" + started + "'\n");
-                    System.Diagnostics.Process.Start("chmod", "+x " + target).WaitForExit();
-                    using (Harness.Entries(435, target, 433, target))
+                    string target = Script(Path.Combine(folder, "target"), "echo started >> '" + started + "'");
+                    string client = "client-" + Guid.NewGuid().ToString("N");
+                    Script(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, client), "echo started >> '" + started + "'");
+                    using (Harness.Entries(435, client, 433, target))
                     {
                         Harness.Call(form, "OpenClientButton_Click", null, EventArgs.Empty);
                         Harness.Call(form, "OpenLogFolderButton_Click", null, EventArgs.Empty);
@@ -283,6 +300,7 @@ namespace FileMancer.Tests
                     ((LinkLabel)Harness.Get(form, "serverLink")).Text = target;
                     Harness.Call(form, "ServerLink_LinkClicked", null, null);
                     Harness.WaitFor(() => File.Exists(started) && File.ReadAllLines(started).Length == 3);
+                    File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, client));
                 }
             });
         }

@@ -18,6 +18,7 @@ namespace FileMancer.Tests
         // Job 6: StartServer runs the server from the server folder, StopServer's Shutdown ends it,
         // ForceStopServer kills a server that does not stop, and the restart button starts it
         // again and shows the status that SendApplyConditions reports (refused here: no licence).
+        // A new main window's first report of "not running" shows, logs and enables restart.
         [Fact]
         public void ServerStartsStopsRestartsAndIsKilledWhenItDoesNotStop()
         {
@@ -36,8 +37,12 @@ namespace FileMancer.Tests
                 {
                     PictureBox status = (PictureBox)Harness.Get(form, "serverStatusDisplay");
                     Button restart = (Button)Harness.Get(form, "restartServerButton");
-                    Harness.Call(form, "UpdateServerIndicator", true);
+                    string stopped = "#300" + StringTable.GetString408();
+                    Harness.Call(form, "UpdateServerIndicator", false);
                     Assert.NotNull(status.Image);
+                    Assert.True(restart.Enabled);
+                    Assert.Contains(stopped, File.ReadAllText(Logger.logFilePath));
+                    Harness.Call(form, "UpdateServerIndicator", true);
                     Assert.False(restart.Enabled);
 
                     Harness.Call(form, "RestartServerButton_Click", null, EventArgs.Empty);
@@ -47,7 +52,7 @@ namespace FileMancer.Tests
                     Assert.NotSame(server.Process, restarted);
                     Assert.False(restarted.HasExited);
                     Assert.True(restart.Enabled);
-                    Assert.Contains("#300" + StringTable.GetString408(), File.ReadAllText(Logger.logFilePath));
+                    Assert.Equal(2, File.ReadAllLines(Logger.logFilePath).Count(line => line.Contains(stopped)));
                 }
             });
         }

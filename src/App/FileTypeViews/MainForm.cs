@@ -29,7 +29,7 @@ namespace App.FileTypeViews {
     internal static MainForm Instance;
     DateTime lastGetStatusTime = DateTime.MinValue;
     bool completelyLoaded;
-    bool serverStatusDisplayIsRunning;
+    bool? serverStatusDisplayIsRunning;
     internal bool IsClosing;
     bool messageBoxIsActive;
     bool messageBoxIsOpen;
@@ -117,7 +117,9 @@ namespace App.FileTypeViews {
 
     #region OnMainFormLoad
     void OnMainFormLoad(object sender, EventArgs e) {
-      if (DesignMode) {
+      // Mono raises Load again when the window's handle is re-created (hidden to the tray and
+      // shown again); the program is loaded once.
+      if (DesignMode || completelyLoaded) {
         return;
       }
 
@@ -215,9 +217,8 @@ namespace App.FileTypeViews {
 
     #region UpdateServerIndicator
     void UpdateServerIndicator(bool isRunning) {
-      // The indicator only reacts to a change of state. The field starts false, so a first report
-      // of "stopped" neither logs nor changes the icon, and the restart button keeps its designer
-      // value (disabled).
+      // The indicator only reacts to a change of state. The field starts unset, so the first
+      // report always shows.
       if (serverStatusDisplayIsRunning != isRunning) {
         serverStatusDisplayIsRunning = isRunning;
         toolTip.SetToolTip(serverStatusDisplay, isRunning ? StringTable.GetString409() : StringTable.GetString408());
@@ -715,9 +716,9 @@ namespace App.FileTypeViews {
     void ShowDetails() {
       // The null check stops a second dialog from opening. RestoreWindow closes an open one.
       if (completelyLoaded && detailsDialog == null) {
-        detailsDialog = new DetailsDialog();
-        detailsDialog.ShowDialog(this);
-        detailsDialog.Dispose();
+        var dialog = detailsDialog = new DetailsDialog();
+        dialog.ShowDialog(this);
+        dialog.Dispose();
         detailsDialog = null;
         GC.Collect();
       }
@@ -912,10 +913,11 @@ namespace App.FileTypeViews {
 
     #region OpenClientButton_Click
     void OpenClientButton_Click(object sender, EventArgs e) {
+      string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString435());
       try {
         var process = new Process {
           StartInfo = {
-            FileName = StringTable.GetString435(),
+            FileName = path,
             UseShellExecute = true,
             WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory
           }
@@ -923,7 +925,6 @@ namespace App.FileTypeViews {
         process.Start();
       } catch (Exception ex) {
         Logger.PlayWarningBeep();
-        string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString435());
         Logger.Log(StringTable.GetString436() + path + StringTable.GetString437() + ex.Message + StringTable.GetString438());
       }
     }
