@@ -359,9 +359,11 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 23: typing in a grid selects the next row whose cell holds the typed text.
+        // Job 23: typing in a grid selects the next row whose cell holds the typed text, Shift with
+        // an arrow steps between the matches and a plain arrow ends the search; the users grid's
+        // folder column is searched, not edited.
         [Fact]
-        public void TypingInAGridSelectsTheMatchingRow()
+        public void TypingInAGridSearchesItsRows()
         {
             Harness.Ui(() =>
             {
@@ -372,15 +374,25 @@ namespace FileMancer.Tests
                     host.Controls.Add(grid);
                     Harness.Show(host);
                     grid.Initialize();
-                    grid.PopulateUsers(new[] { "anna", "carla", "bert", "carl" }.Select(name => new User { UserName = name }).ToList(), true, true, true);
-                    Assert.Equal("anna", grid.SelectedUser.UserName);
+                    grid.PopulateUsers(new[] { "anna", "japan", "otto", "paula", "ron", "spark" }.Select(name => new User { UserName = name, RootFolder = "/srv/" + name }).ToList(), true, true, true);
+                    // The keys go to the active window.
+                    Harness.WaitFor(() => Form.ActiveForm == host);
+                    grid.Focus();
+                    foreach (string[] step in new[] { new[] { "pa", "japan" }, new[] { "+{DOWN}", "paula" }, new[] { "+{DOWN}", "spark" }, new[] { "+{UP}", "paula" } })
+                    {
+                        SendKeys.SendWait(step[0]);
+                        Assert.Equal(step[1], grid.SelectedUser.UserName);
+                        Assert.Equal("pa", grid.GetSearchText());
+                    }
+                    SendKeys.SendWait("{DOWN}");
+                    Assert.Equal("ron", grid.SelectedUser.UserName);
+                    Assert.Equal(string.Empty, grid.GetSearchText());
 
-                    foreach (char typed in "carl")
-                        Harness.Call(grid, "OnKeyPress", new KeyPressEventArgs(typed));
-                    Assert.Equal("carl", grid.SelectedUser.UserName);
-                    Harness.Call(grid, "OnKeyPress", new KeyPressEventArgs('a'));
-                    Assert.Equal("carla", grid.SelectedUser.UserName);
-                    Assert.Equal("carla", grid.GetSearchText());
+                    grid.CurrentCell = grid.Rows[0].Cells[1];
+                    SendKeys.SendWait("/srv/o");
+                    Assert.Equal("otto", grid.SelectedUser.UserName);
+                    Assert.False(grid.IsCurrentCellInEditMode);
+                    Assert.Equal("/srv/otto", grid.CurrentCell.Value);
                 }
             });
         }

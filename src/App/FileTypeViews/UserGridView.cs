@@ -30,6 +30,8 @@ namespace App.FileTypeViews
             nameColumn = AddSizedTextColumn("User", 120);
             folderColumn = AddTextColumn("Root folder");
             enabledColumn = AddFixedWidthCheckBoxColumn("Enabled", 60);
+            // The list is the server's: its cells are searched, never edited.
+            Columns[folderColumn].ReadOnly = true;
             SetAutoSizeEnabled(nameColumn, false);
             SetAutoSizeEnabled(enabledColumn, false);
             AddSearchColumn(nameColumn);
