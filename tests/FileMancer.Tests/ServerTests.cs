@@ -196,6 +196,14 @@ namespace FileMancer.Tests
                         Fill(dialog, "", "new", folder);
                         Assert.Equal(new[] { StringTable.GetText351() }, Harness.AnswerMessageBoxes(DialogResult.OK, ok.PerformClick));
                         Harness.AssertOpen(dialog);
+                        // Leaving the folder box drops a trailing separator, but not the root's own.
+                        TextBox root = (TextBox)Harness.Get(dialog, "textRootFolder");
+                        foreach (string[] entered in new[] { new[] { folder + "/", folder }, new[] { "/", "/" } })
+                        {
+                            root.Text = entered[0];
+                            Harness.Call(dialog, "textRootFolder_Leave", null, EventArgs.Empty);
+                            Assert.Equal(entered[1], root.Text);
+                        }
                         Fill(dialog, "ann", "new", folder);
                         ok.PerformClick();
                         Harness.AssertOpen(dialog);

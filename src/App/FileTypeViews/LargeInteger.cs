@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Numerics;
+using System.Security.Cryptography;
 
 namespace App.FileTypeViews
 {
@@ -127,13 +128,13 @@ namespace App.FileTypeViews
         /// A random number of exactly the given bits that passes the given number of Miller-Rabin
         /// rounds.
         /// </summary>
-        internal static LargeInteger GenPseudoPrime(int bits, int confidence, Random random)
+        internal static LargeInteger GenPseudoPrime(int bits, int confidence, RandomNumberGenerator random)
         {
             byte[] bytes = new byte[bits / 8 + 1];
             BigInteger topBit = BigInteger.One << (bits - 1);
             while (true)
             {
-                random.NextBytes(bytes);
+                random.GetBytes(bytes);
                 bytes[bytes.Length - 1] = 0;
                 BigInteger candidate = (new BigInteger(bytes) % topBit) | topBit | BigInteger.One;
                 if (IsProbablePrime(candidate, confidence, random))
@@ -141,7 +142,7 @@ namespace App.FileTypeViews
             }
         }
 
-        private static bool IsProbablePrime(BigInteger number, int rounds, Random random)
+        private static bool IsProbablePrime(BigInteger number, int rounds, RandomNumberGenerator random)
         {
             if (number < 4)
                 return number == 2 || number == 3;
@@ -163,7 +164,7 @@ namespace App.FileTypeViews
                 BigInteger witness;
                 do
                 {
-                    random.NextBytes(bytes);
+                    random.GetBytes(bytes);
                     bytes[bytes.Length - 1] = 0;
                     witness = new BigInteger(bytes) % number;
                 }

@@ -145,13 +145,19 @@ namespace App.FileTypeViews
 
             FileMancerAdmin.SplashScreen.SetStatus(StringTable.GetText297());
 
-            // The handler is static, so it is detached after extraction to avoid duplicate log
-            // lines on a later update. An exception during extraction leaves it attached.
+            // The handler is static, so it is detached after extraction, even a failed one, to
+            // avoid duplicate log lines on a later update.
             Archive.ProgressChanged += Archive_ProgressChanged;
-            Archive archive = new Archive(serverFile, Archive.ArchiveMode.Extract);
+            try
+            {
+                Archive archive = new Archive(serverFile, Archive.ArchiveMode.Extract);
 
-            archive.extractToDirectory(serverPath);
-            Archive.ProgressChanged -= Archive_ProgressChanged;
+                archive.extractToDirectory(serverPath);
+            }
+            finally
+            {
+                Archive.ProgressChanged -= Archive_ProgressChanged;
+            }
         }
 
         private static void Archive_ProgressChanged(object sender, Archive.ArchiveEventArgs e)

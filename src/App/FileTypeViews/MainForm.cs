@@ -974,6 +974,7 @@ namespace App.FileTypeViews {
           UpdateServerIndicator(serverIsRunning);
         }
       }
+      dialog.Dispose();
     }
     #endregion
 
@@ -1004,6 +1005,7 @@ namespace App.FileTypeViews {
         RefreshToolTipSetting();
         waitState.EndWait();
       }
+      dialog.Dispose();
     }
     #endregion
 

@@ -195,7 +195,7 @@ namespace App.FileTypeViews
 			do
 			{
 				e = publicExponent;
-				System.Random random = new Random();
+				RandomNumberGenerator random = new RNGCryptoServiceProvider();
 				int primeBits = keyBytes * 8 / 2;
 
 				LargeInteger first = null;
@@ -236,7 +236,8 @@ namespace App.FileTypeViews
 				coefficient = second.ModInverse(first);
 
 				testData = new byte[keyBytes - 1];
-				new RNGCryptoServiceProvider().GetBytes(testData);
+				random.GetBytes(testData);
+				random.Dispose();
 				testData = PadLeft(testData, keyBytes);
 				byte[] encrypted = RawPublicTransform(testData);
 				decrypted = RawPrivateTransform(encrypted);
@@ -331,7 +332,10 @@ namespace App.FileTypeViews
 			block[1] = 2;
 
 			byte[] padding = new byte[paddingLength];
-			new RNGCryptoServiceProvider().GetBytes(padding);
+			using (RNGCryptoServiceProvider random = new RNGCryptoServiceProvider())
+			{
+				random.GetBytes(padding);
+			}
 
 			for (int i = 0; i < paddingLength; i++)
 			{

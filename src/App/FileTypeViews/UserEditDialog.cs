@@ -345,9 +345,13 @@ namespace App.FileTypeViews
 
 		private void textRootFolder_Leave(object sender, EventArgs e)
 		{
-			// Trailing separators are removed: "C:\Music\" becomes "C:\Music", and "C:\" becomes
-			// "C:".
-			textRootFolder.Text = textRootFolder.Text.TrimEnd(new char[] { Path.DirectorySeparatorChar });
+			// Trailing separators are removed: "C:\Music\" becomes "C:\Music". A root keeps its
+			// own, as "C:" alone names the drive's current folder and "/" would be left empty.
+			string folder = textRootFolder.Text.TrimEnd(new char[] { Path.DirectorySeparatorChar });
+			if(folder.Length > 0 && folder[folder.Length - 1] != Path.VolumeSeparatorChar)
+			{
+				textRootFolder.Text = folder;
+			}
 		}
 
 		private void buttonAddFileType_Click(object sender, EventArgs e)
