@@ -301,10 +301,10 @@ namespace FileMancerAdmin {
 
 					var vScrollBar = Controls.OfType<VScrollBar>().First();
 					bool vScrollBarVisible = vScrollBar != null && vScrollBar.Visible;
-					// The last listed column absorbs the leftover width. For example, a port of
-					// 800, other columns totalling 500 and a visible 17-pixel scrollbar give 800 -
-					// 500 - 17 - 3 = 280.
-					Columns[colNumberToExclude].Width = portWidth - finalWidth - (vScrollBarVisible ? SystemInformation.VerticalScrollBarWidth : 0) - 3; // Extra padding
+					// The last listed column absorbs the leftover width, but no less than its
+					// minimum. For example, a port of 800, other columns totalling 500 and a
+					// visible 17-pixel scrollbar give 800 - 500 - 17 - 3 = 280.
+					Columns[colNumberToExclude].Width = Math.Max(Columns[colNumberToExclude].MinimumWidth, portWidth - finalWidth - (vScrollBarVisible ? SystemInformation.VerticalScrollBarWidth : 0) - 3); // Extra padding
 				}
 			}
 		}
@@ -576,9 +576,10 @@ namespace FileMancerAdmin {
 		protected void AppendColumnValue(StringBuilder sb, int colNumber, string value, int[] excludedCols, bool appendSeparator = true) {
 			// First - ensure the column isn't one to exclude
 			if (excludedCols == null || !excludedCols.Contains(colNumber)) {
-				// Second - if it contains our separator, it has to be closed in quotations
+				// Second - if it contains our separator, a quotation mark or a line break, it has to
+				// be closed in quotations, its own quotation marks doubled
 
-				if (value.Contains(Separator)) value = StringTable.GetText319() + value + StringTable.GetText319();
+				if (value.Contains(Separator) || value.Contains(StringTable.GetText319()) || value.IndexOfAny(new[] { '\r', '\n' }) >= 0) value = StringTable.GetText319() + value.Replace(StringTable.GetText319(), StringTable.GetText319() + StringTable.GetText319()) + StringTable.GetText319();
 
 				// Third - append this CELL
 				sb.Append(value);
@@ -606,8 +607,9 @@ namespace FileMancerAdmin {
 
 						string valueToWrite = row.Cells[col.Index].FormattedValue.ToString();
 
-						// If it contains our separator, it has to be closed in quotations
-						if (valueToWrite.Contains(Separator)) valueToWrite = StringTable.GetText319() + valueToWrite + StringTable.GetText319();
+						// If it contains our separator, a quotation mark or a line break, it has to be
+						// closed in quotations, its own quotation marks doubled
+						if (valueToWrite.Contains(Separator) || valueToWrite.Contains(StringTable.GetText319()) || valueToWrite.IndexOfAny(new[] { '\r', '\n' }) >= 0) valueToWrite = StringTable.GetText319() + valueToWrite.Replace(StringTable.GetText319(), StringTable.GetText319() + StringTable.GetText319()) + StringTable.GetText319();
 
 						writer.Write(valueToWrite);
 						firstColInRowHERE = false;
@@ -672,7 +674,7 @@ namespace FileMancerAdmin {
 
 				// Records the column the text belongs to, so OnSelectionChanged can tell when the
 				// user moves to another column.
-				_TypedKeysColumn = CurrentCell.ColumnIndex;
+				_TypedKeysColumn = CurrentCell != null ? CurrentCell.ColumnIndex : -1;
 
 				CreateSearchLabelTooltip();
 			}

@@ -117,7 +117,7 @@ namespace FileMancerAdmin
 
         private void dgvSuggestedPorts_SelectionChanged(object sender, RowSelectedEventArgs e)
         {
-            // The box receives the row index, not the port held in that row.
+            // RowIndex holds the selected row's ID, which is the port that the row shows.
             portNumberBox.Text = e.RowIndex.ToString();
         }
 

@@ -341,6 +341,7 @@ namespace FileMancerAdmin
                         Graphics graphics = panelProgress.CreateGraphics();
                         System.Drawing.Drawing2D.LinearGradientBrush linearGradientBrush = new System.Drawing.Drawing2D.LinearGradientBrush(progressRectangle, Color.FromArgb(58, 96, 151), Color.FromArgb(181, 237, 254), System.Drawing.Drawing2D.LinearGradientMode.Horizontal);
                         graphics.FillRectangle(linearGradientBrush, progressRectangle);
+                        linearGradientBrush.Dispose();
                         graphics.Dispose();
                     }
 

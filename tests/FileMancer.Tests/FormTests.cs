@@ -393,6 +393,17 @@ namespace FileMancer.Tests
                     Assert.Equal("otto", grid.SelectedUser.UserName);
                     Assert.False(grid.IsCurrentCellInEditMode);
                     Assert.Equal("/srv/otto", grid.CurrentCell.Value);
+
+                    // In a grid narrower than its fixed columns the folder column keeps its least
+                    // width; a search still typed when the rows go is cleared by a click.
+                    List<User> users = grid.Rows.Cast<DataGridViewRow>().Select(row => (User)row.Tag).ToList();
+                    host.ClientSize = new Size(60, host.ClientSize.Height);
+                    grid.PopulateUsers(users, true, true, true);
+                    Assert.Equal(grid.Columns[1].MinimumWidth, grid.Columns[1].Width);
+                    SendKeys.SendWait("an");
+                    grid.PopulateUsers(new List<User>(), true, false, false);
+                    Harness.Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    Assert.Equal(string.Empty, grid.GetSearchText());
                 }
             });
         }

@@ -99,7 +99,7 @@ namespace App.FileTypeViews
                     // quite fill the client width. Example: width 300, check column 40, scroll bar
                     // 17, two columns gives 300 - 40 - 17 - 2 = 241 for the extension column.
                     int remaining = (cw - usedWidth - (v ? System.Windows.Forms.SystemInformation.VerticalScrollBarWidth : 0)) - this.Columns.Count;
-                    this.Columns[extensionColumn].Width = remaining; // Extension fits to remaining space
+                    this.Columns[extensionColumn].Width = Math.Max(this.Columns[extensionColumn].MinimumWidth, remaining); // Extension fits to remaining space, no less than its minimum
                 }
                 RedrawLock.Resume(this);
             }
