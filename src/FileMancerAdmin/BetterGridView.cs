@@ -576,10 +576,8 @@ namespace FileMancerAdmin {
 		protected void AppendColumnValue(StringBuilder sb, int colNumber, string value, int[] excludedCols, bool appendSeparator = true) {
 			// First - ensure the column isn't one to exclude
 			if (excludedCols == null || !excludedCols.Contains(colNumber)) {
-				// Second - if it contains our separator, a quotation mark or a line break, it has to
-				// be closed in quotations, its own quotation marks doubled
-
-				if (value.Contains(Separator) || value.Contains(StringTable.GetText319()) || value.IndexOfAny(new[] { '\r', '\n' }) >= 0) value = StringTable.GetText319() + value.Replace(StringTable.GetText319(), StringTable.GetText319() + StringTable.GetText319()) + StringTable.GetText319();
+				// Second - closed in quotations where it has to be
+				value = QuoteIfNeeded(value);
 
 				// Third - append this CELL
 				sb.Append(value);
@@ -587,6 +585,13 @@ namespace FileMancerAdmin {
 				// the last, so callers must pass false for the final column.
 				if (appendSeparator) sb.Append(Separator);
 			}
+		}
+
+		// A value that contains our separator, a quotation mark or a line break has to be closed in
+		// quotations, its own quotation marks doubled.
+		private string QuoteIfNeeded(string value) {
+			string quote = StringTable.GetText319();
+			return value.Contains(Separator) || value.Contains(quote) || value.IndexOfAny(new[] { '\r', '\n' }) >= 0 ? quote + value.Replace(quote, quote + quote) + quote : value;
 		}
 
 		/// <summary>
@@ -607,9 +612,7 @@ namespace FileMancerAdmin {
 
 						string valueToWrite = row.Cells[col.Index].FormattedValue.ToString();
 
-						// If it contains our separator, a quotation mark or a line break, it has to be
-						// closed in quotations, its own quotation marks doubled
-						if (valueToWrite.Contains(Separator) || valueToWrite.Contains(StringTable.GetText319()) || valueToWrite.IndexOfAny(new[] { '\r', '\n' }) >= 0) valueToWrite = StringTable.GetText319() + valueToWrite.Replace(StringTable.GetText319(), StringTable.GetText319() + StringTable.GetText319()) + StringTable.GetText319();
+						valueToWrite = QuoteIfNeeded(valueToWrite);
 
 						writer.Write(valueToWrite);
 						firstColInRowHERE = false;
