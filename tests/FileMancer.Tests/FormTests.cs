@@ -15,7 +15,7 @@ namespace FileMancer.Tests
 {
     public class FormTests
     {
-        // Job 2: a second start signals the first, whose waiting thread restores its window.
+        // A second start signals the first, whose waiting thread restores its window.
         [Fact]
         public void SecondStartRestoresTheFirstWindow()
         {
@@ -46,7 +46,7 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 12: in the user dialog, include-all empties the type list; the add button's dialog
+        // In the user dialog, include-all empties the type list; the add button's dialog
         // stays open on an empty type, one without a leading dot, a lone dot, a duplicate, a second
         // dot or an invalid character, and adds a new one lowercased; the last type cannot be
         // removed, and a header click sorts.
@@ -112,7 +112,7 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 13: the port dialog lists the reserved ports and the free known ones, and fills the
+        // The port dialog lists the reserved ports and the free known ones, and fills the
         // box with the first of those; it stays open on a port below 1024, above 65535, the
         // current one, or one in use that the user does not confirm, and closes with OK on a free
         // port, which the main window then asks to apply.
@@ -164,7 +164,7 @@ namespace FileMancer.Tests
             return path;
         }
 
-        // Job 15: the options window stores the changed settings; a new font size is applied to
+        // The options window stores the changed settings; a new font size is applied to
         // the main window.
         [Fact]
         public void OptionsAreStoredAndANewFontSizeIsApplied()
@@ -193,7 +193,7 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 16: the details dialog opens from its button, from the tray menu and from the system
+        // The details dialog opens from its button, from the tray menu and from the system
         // menu's command, with the version and the build time; restoring the window closes an open
         // one, which opens again afterwards.
         [Fact]
@@ -235,7 +235,7 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 17: minimising hides the loaded window to the tray and its menu restores it, with the
+        // Minimising hides the loaded window to the tray and its menu restores it, with the
         // session going on; exit asks when the setting is on; a busy window only beeps.
         [Fact]
         public void TrayHidesRestoresAndAsksBeforeExit()
@@ -273,7 +273,7 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 18: the client beside the program, the log folder and the server link each start
+        // The client beside the program, the log folder and the server link each start
         // their target; a client that cannot start is logged.
         [Fact]
         public void OpenClientLogFolderAndLinkStartTheirTargets()
@@ -305,7 +305,7 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 19: each tick shows a message of a shown category with its picture and tooltip.
+        // Each tick shows a message of a shown category with its picture and tooltip.
         [Fact]
         public void AdBarShowsMessagesOfShownCategories()
         {
@@ -332,7 +332,7 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 22: the placement is restored at start and saved at exit, and a window mostly off
+        // The placement is restored at start and saved at exit, and a window mostly off
         // screen is moved back.
         [Fact]
         public void WindowPlacementIsRestoredSavedAndKeptOnScreen()
@@ -359,7 +359,7 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 23: typing in a grid selects the next row whose cell holds the typed text, Shift with
+        // Typing in a grid selects the next row whose cell holds the typed text, Shift with
         // an arrow steps between the matches and a plain arrow ends the search; the users grid's
         // folder column is searched, not edited.
         [Fact]

@@ -10,7 +10,7 @@ namespace FileMancer.Tests
 {
     public class LicenceTests
     {
-        // Job 21: with no licence file the validation refuses and reports it; activation is refused
+        // With no licence file the validation refuses and reports it; activation is refused
         // here, as no licence server answers.
         [Fact]
         public void WithoutALicenceValidationAndActivationRefuse()
@@ -40,7 +40,7 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 21: RsaCrypto signs a SHA-1 digest with a key pair of its own and verifies it; a
+        // RsaCrypto signs a SHA-1 digest with a key pair of its own and verifies it; a
         // changed byte of the signature or of the digest fails the check.
         [Fact]
         public void RsaSignatureVerifiesAndAChangedByteFails()

@@ -15,7 +15,7 @@ namespace FileMancer.Tests
 {
     public class ServerTests
     {
-        // Job 6: StartServer runs the server from the server folder, StopServer's Shutdown ends it,
+        // StartServer runs the server from the server folder, StopServer's Shutdown ends it,
         // ForceStopServer kills a server that does not stop, and the restart button starts it
         // again and shows the status that SendApplyConditions reports (refused here: no licence).
         // A new main window's first report of "not running" shows, logs and enables restart.
@@ -57,7 +57,7 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 7: the server's Connect reply enables the buttons and leads to SetPort, then GetUsers.
+        // The server's Connect reply enables the buttons and leads to SetPort, then GetUsers.
         [Fact]
         public void ConnectReplyEnablesTheButtonsThenSetsThePortAndGetsTheUsers()
         {
@@ -78,7 +78,7 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 8: a GetUsers reply fills the users grid, a UserUpdate notification refreshes it
+        // A GetUsers reply fills the users grid, a UserUpdate notification refreshes it
         // keeping the selected user, and a HistoryLogEntry notification goes to the log.
         [Fact]
         public void UsersReplyFillsTheGridAndUpdatesRefreshIt()
@@ -113,7 +113,7 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 9: the add dialog refuses a blank name and shows the server's error for a name it
+        // The add dialog refuses a blank name and shows the server's error for a name it
         // has, staying open each time; it closes only on the server's reply to a user whose name,
         // folder and exclusions hold the format's separators and a line break, and the main window
         // then asks for the users and selects the new one, stored unchanged.
@@ -166,7 +166,7 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 10: an unchanged edit closes at once; a changed name is checked, and the dialog stays
+        // An unchanged edit closes at once; a changed name is checked, and the dialog stays
         // open on a blank one; a changed password is sent, the server's reply closes the dialog,
         // and the main window asks for the users again.
         [Fact]
@@ -218,7 +218,7 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 11: removal asks first when the setting is on, the server's error for a user it does
+        // Removal asks first when the setting is on, the server's error for a user it does
         // not know is shown, and the list is refreshed.
         [Fact]
         public void RemoveUserShowsTheServerErrorAndRefreshesTheList()

@@ -14,7 +14,7 @@ namespace FileMancer.Tests
 {
     public class SessionTests
     {
-        // Job 3: a logged line lands in the log file and the history box with its time, once.
+        // A logged line lands in the log file and the history box with its time, once.
         [Fact]
         public void LoggedLinesReachTheFileAndTheHistoryBoxOnce()
         {
@@ -50,7 +50,7 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 4: the info file written at exit brings settings, window placement, version and the
+        // The info file written at exit brings settings, window placement, version and the
         // server's pid back at the next start; damaged and future-dated slots are deleted.
         [Fact]
         public void SavedStateComesBackAtTheNextStart()
@@ -91,7 +91,7 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 5: the archive beside the program is extracted into the server folder, a log line
+        // The archive beside the program is extracted into the server folder, a log line
         // for each file.
         [Fact]
         public void ApplyUpdateExtractsTheServerArchive()
@@ -126,7 +126,7 @@ namespace FileMancer.Tests
             });
         }
 
-        // Job 20: the splash screen stores its timing samples and factor, and the next splash
+        // The splash screen stores its timing samples and factor, and the next splash
         // screen reads them back for its progress estimate.
         [Fact]
         public void SplashTimingsAreStoredForTheNextStart()

@@ -11,7 +11,7 @@ namespace FileMancer.Tests
 {
     public class StartTests
     {
-        // Job 1: the built program builds its window, makes its folders and session log, then the
+        // The built program builds its window, makes its folders and session log, then the
         // licence check refuses and the program waits on its error box.
         [Fact]
         public void StartEndsAtTheLicenceErrorBox()
