@@ -58,7 +58,7 @@ namespace FileMancerAdmin
                     MainForm.Instance.ShowMessage(this, StringTable.GetText324(), MessageBoxIcon.Hand);
                     return;
                 }
-                else if (port == Logger.settings.recentLimit)
+                else if (port == Logger.settings.httpPort)
                 {
                     MainForm.Instance.ShowMessage(this, StringTable.GetText325(), MessageBoxIcon.Hand);
                     return;
@@ -83,8 +83,8 @@ namespace FileMancerAdmin
         {
             ControlLayout.Apply(this);
 
-            dgvAvailablePorts.ShowCellToolTips = Logger.settings.showToolbar;
-            dgvSuggestedPorts.ShowCellToolTips = Logger.settings.showToolbar;
+            dgvAvailablePorts.ShowCellToolTips = Logger.settings.showTooltips;
+            dgvSuggestedPorts.ShowCellToolTips = Logger.settings.showTooltips;
 
             var usedPorts = Installer.ReadEntryIds(true);
 
@@ -92,7 +92,7 @@ namespace FileMancerAdmin
             dgvAvailablePorts.valueHeaderText = StringTable.GetText329();
             dgvAvailablePorts.ConfigureGrid();
             dgvAvailablePorts.LoadRows(usedPorts, true, true, true);
-            dgvAvailablePorts.SelectRowById(Logger.settings.recentLimit);
+            dgvAvailablePorts.SelectRowById(Logger.settings.httpPort);
 
             dgvSuggestedPorts.idHeaderText = StringTable.GetText330();
             dgvSuggestedPorts.valueHeaderText = StringTable.GetText331();
@@ -102,14 +102,14 @@ namespace FileMancerAdmin
             List<int> suggestions = Installer.knownIds.ToList();
             // Suggestions leave out the current HTTP port and every port in use, so each remaining
             // entry is free to pick.
-            suggestions.Remove(Logger.settings.recentLimit);
+            suggestions.Remove(Logger.settings.httpPort);
             foreach (int unavailablePort in usedPorts)
             {
                 suggestions.Remove(unavailablePort);
             }
             dgvSuggestedPorts.LoadRows(suggestions, true, true, true);
 
-            txtHTTPPort.Text = Logger.settings.recentLimit.ToString();
+            txtHTTPPort.Text = Logger.settings.httpPort.ToString();
             // Fills the box with the suggestion selected after loading, so OK works with no
             // further input.
             portNumberBox.Text = dgvSuggestedPorts.GetSelectedId().ToString();

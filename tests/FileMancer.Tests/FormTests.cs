@@ -122,7 +122,7 @@ namespace FileMancer.Tests
             Harness.Ui(() =>
             {
                 Harness.StartSession();
-                Logger.settings.recentLimit = 2284;
+                Logger.settings.httpPort = 2284;
                 // The network shell's list of reserved ports, in the test's own entries.
                 string shell = Script(Path.Combine(Harness.NewFolder(), "shell"), "echo 'reserved 3197' > \"$1\"");
                 using (Harness.Entries(334, "99999", 570, shell, 579, "", 549, "", 319, "", 581, "reserved", 582, "(\\d+)"))
@@ -151,7 +151,7 @@ namespace FileMancer.Tests
 
                     string confirmation = string.Join(Environment.NewLine, StringTable.GetString439(), StringTable.GetString440(), StringTable.GetString441(), StringTable.GetString442());
                     Assert.Equal(new[] { StringTable.GetText324(), StringTable.GetText324(), StringTable.GetText325(), StringTable.GetText326() + Environment.NewLine + StringTable.GetText327(), confirmation }, boxes);
-                    Assert.Equal(2284, Logger.settings.recentLimit);
+                    Assert.Equal(2284, Logger.settings.httpPort);
                 }
             });
         }
@@ -183,9 +183,9 @@ namespace FileMancer.Tests
                         ((Button)Harness.Get(dialog, "okButton")).PerformClick();
                     }, () => Harness.Call(form, "OptionsButton_Click", null, EventArgs.Empty));
 
-                    Assert.False(Logger.settings.showToolbar);
+                    Assert.False(Logger.settings.showTooltips);
                     Assert.False(Logger.settings.confirmOnExit);
-                    Assert.False(Logger.settings.showGridLines);
+                    Assert.False(Logger.settings.showSplashScreen);
                     Assert.Equal(AppSettings.FontSizeXLarge, Logger.settings.fontSize);
                     Assert.Equal(AppSettings.FontSizeXLarge, form.Font.Size);
                     Assert.False(((ToolTip)Harness.Get(form, "toolTip")).Active);

@@ -96,7 +96,7 @@ namespace FileMancer.Tests
         {
             if (Logger.logWriter != null)
                 Logger.CloseLog(true);
-            Logger.settings = new AppSettings { showGridLines = false };
+            Logger.settings = new AppSettings { showSplashScreen = false };
             SetStatic(typeof(Logger), "installServer", true);
             Logger.Initialize();
         }

@@ -233,7 +233,7 @@ namespace FileMancer.Tests
                     UserGridView grid = (UserGridView)Harness.Get(form, "usersGridView");
                     grid.PopulateUsers(new List<User> { new User { UserName = "ghost" } }, true, true, true);
 
-                    Logger.settings.rememberWindow = true;
+                    Logger.settings.confirmUserRemoval = true;
                     List<string> boxes = Harness.AnswerMessageBoxes(DialogResult.Yes, () =>
                     {
                         Harness.Call(form, "RemoveUserButton_Click", null, EventArgs.Empty);

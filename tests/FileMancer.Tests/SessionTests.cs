@@ -63,7 +63,7 @@ namespace FileMancer.Tests
                 {
                     Harness.StartSession();
                     Logger.settings.fontSize = AppSettings.FontSizeLarge;
-                    Logger.settings.recentLimit = 4321;
+                    Logger.settings.httpPort = 4321;
                     Logger.settings.placement = new WindowPlacement(new Size(600, 450), new Point(30, 40), false);
                     Harness.SetStatic(typeof(Logger), "process", server);
                     Logger.WriteInfoFile();
@@ -80,7 +80,7 @@ namespace FileMancer.Tests
                     Harness.RestartSession();
 
                     Assert.Equal(AppSettings.FontSizeLarge, Logger.settings.fontSize);
-                    Assert.Equal(4321, Logger.settings.recentLimit);
+                    Assert.Equal(4321, Logger.settings.httpPort);
                     Assert.Equal(new Rectangle(30, 40, 600, 450), new Rectangle(Logger.settings.placement.WindowLocation, Logger.settings.placement.WindowSize));
                     Assert.False((bool)Harness.Get(typeof(Logger), "installServer"));
                     Assert.True(server.WaitForExit(5000));

@@ -9,19 +9,19 @@ namespace App.FileTypeViews
     {
         internal const char SettingSeparator = ';';
         internal FormWindowState WindowState;
-        internal int recentLimit;
+        internal int httpPort;
         internal const float FontSizeSmall = 8.25f;
         internal const float FontSizeNormal = 9f;
         internal const float FontSizeLarge = 9.75f;
         internal const float FontSizeXLarge = 10.25f;
         internal WindowPlacement placement = new WindowPlacement(DefaultLayouts.DefaultPlacement);
-        public int HistoryLimit = 128;
-        internal bool showToolbar = true;
-        internal bool showStatusBar = true;
-        internal bool showGridLines = true;
+        public int SplitterPosition = 128;
+        internal bool showTooltips = true;
+        internal bool playBeeps = true;
+        internal bool showSplashScreen = true;
         internal bool confirmOnExit = true;
-        internal bool rememberWindow = true;
-        internal float fontSize = 8.25f;
+        internal bool confirmUserRemoval = true;
+        internal float fontSize = FontSizeSmall;
         internal bool VerboseLogging;
 
         internal AppSettings()
@@ -44,19 +44,19 @@ namespace App.FileTypeViews
                 else if (key == StringTable.GetString590())
                     placement = new WindowPlacement(value);
                 else if (key == StringTable.GetString591())
-                    HistoryLimit = int.Parse(value);
+                    SplitterPosition = int.Parse(value);
                 else if (key == StringTable.GetString592())
-                    showGridLines = bool.Parse(value);
+                    showSplashScreen = bool.Parse(value);
                 else if (key == StringTable.GetString593())
-                    showToolbar = bool.Parse(value);
+                    showTooltips = bool.Parse(value);
                 else if (key == StringTable.GetString594())
-                    showStatusBar = bool.Parse(value);
+                    playBeeps = bool.Parse(value);
                 else if (key == StringTable.GetString595())
                     confirmOnExit = bool.Parse(value);
                 else if (key == StringTable.GetString596())
-                    rememberWindow = bool.Parse(value);
+                    confirmUserRemoval = bool.Parse(value);
                 else if (key == StringTable.GetString597())
-                    recentLimit = int.Parse(value);
+                    httpPort = int.Parse(value);
                 else if (key == StringTable.GetString598())
                     fontSize = StringHelper.ParseFloat(value);
             }
@@ -72,13 +72,13 @@ namespace App.FileTypeViews
             return StringTable.GetText81()
                 + StringHelper.ToKeyValueString(StringTable.GetString589(), windowState) + separator
                 + StringHelper.ToKeyValueString(StringTable.GetString590(), placement.Serialize()) + separator
-                + StringHelper.ToKeyValue(StringTable.GetString591(), HistoryLimit) + separator
-                + StringHelper.ToKeyValue(StringTable.GetString592(), showGridLines) + separator
-                + StringHelper.ToKeyValue(StringTable.GetString593(), showToolbar) + separator
-                + StringHelper.ToKeyValue(StringTable.GetString594(), showStatusBar) + separator
+                + StringHelper.ToKeyValue(StringTable.GetString591(), SplitterPosition) + separator
+                + StringHelper.ToKeyValue(StringTable.GetString592(), showSplashScreen) + separator
+                + StringHelper.ToKeyValue(StringTable.GetString593(), showTooltips) + separator
+                + StringHelper.ToKeyValue(StringTable.GetString594(), playBeeps) + separator
                 + StringHelper.ToKeyValue(StringTable.GetString595(), confirmOnExit) + separator
-                + StringHelper.ToKeyValue(StringTable.GetString596(), rememberWindow) + separator
-                + StringHelper.ToKeyValue(StringTable.GetString597(), recentLimit) + separator
+                + StringHelper.ToKeyValue(StringTable.GetString596(), confirmUserRemoval) + separator
+                + StringHelper.ToKeyValue(StringTable.GetString597(), httpPort) + separator
                 + StringHelper.ToKeyValueString(StringTable.GetString598(), StringHelper.FormatFloat(fontSize));
         }
     }

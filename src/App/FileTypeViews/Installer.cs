@@ -23,10 +23,10 @@ namespace App.FileTypeViews
     /// </summary>
     private static int CurrentPort
     {
-      get { return Logger.settings.recentLimit; }
+      get { return Logger.settings.httpPort; }
       set
       {
-        Logger.settings.recentLimit = value;
+        Logger.settings.httpPort = value;
         Logger.WriteInfoFile();
       }
     }

@@ -106,7 +106,7 @@ namespace App.FileTypeViews
 
             FileMancerAdmin.SplashScreen.DataPath = resourcesPath;
 
-            if (settings.showGridLines)
+            if (settings.showSplashScreen)
             {
                 FileMancerAdmin.SplashScreen.ShowSplashScreen(settings.placement.WindowLocation);
             }
@@ -582,11 +582,11 @@ namespace App.FileTypeViews
 
         internal static bool SetPort()
         {
-            // The port comes from settings.recentLimit.
+            // The port comes from settings.httpPort.
             return sendCommand(new FileMancer.CommonAdmin.Command()
             {
                 commandType = FileMancer.CommonAdmin.Command.CommandType.SetPort,
-                serverPort = settings.recentLimit
+                serverPort = settings.httpPort
             });
         }
 
@@ -667,8 +667,7 @@ namespace App.FileTypeViews
 
         internal static void PlayAlertBeep()
         {
-            // showStatusBar is the setting that gates the beeps.
-            if (settings != null && settings.showStatusBar)
+            if (settings != null && settings.playBeeps)
             {
                 System.Console.Beep(800, 200);
                 System.Console.Beep(1000, 200);
@@ -677,7 +676,7 @@ namespace App.FileTypeViews
 
         internal static void PlayWarningBeep()
         {
-            if (settings != null && settings.showStatusBar)
+            if (settings != null && settings.playBeeps)
             {
                 System.Console.Beep(700, 200);
             }

@@ -143,7 +143,7 @@ namespace App.FileTypeViews {
       }
       #endregion
 
-      if (Logger.settings.showGridLines) {
+      if (Logger.settings.showSplashScreen) {
         Thread.Sleep(1000);
       }
       startTimeLabel.Text = StatusFormatter.Format(Logger.startTime);
@@ -157,7 +157,7 @@ namespace App.FileTypeViews {
       usersGridView.UserChanged += UsersGridView_PendingUserChangeApplied;
       usersGridView.Select(); // so a user can immediately press an arrow key to hightlight next row
 
-      SplashScreen.SetStatus(string.Format(StringTable.GetString405(), Logger.settings.recentLimit));
+      SplashScreen.SetStatus(string.Format(StringTable.GetString405(), Logger.settings.httpPort));
 
       if (Logger.StartServer()) {
         ServerEvents.ResponseReceived += new EventHandler<ServerEvents.ResponseEventArgs>(Server_ResponseReceived);
@@ -176,10 +176,10 @@ namespace App.FileTypeViews {
       EnsureVisibleOnScreen();
       // With the flag off, the window is shown now. With it on, it waits for the splash screen's
       // closed callback unless the splash screen failed.
-      if (!Logger.settings.showGridLines) {
+      if (!Logger.settings.showSplashScreen) {
         ActivateWindow();
       } else if (SplashScreen.splashScreenFailed) {
-        Logger.settings.showGridLines = false;
+        Logger.settings.showSplashScreen = false;
         ActivateWindow();
       }
       completelyLoaded = true;
@@ -205,7 +205,7 @@ namespace App.FileTypeViews {
 
     #region SetLinkText
     void SetLinkText() {
-      int port = Logger.settings.recentLimit;
+      int port = Logger.settings.httpPort;
       // The link stays hidden, as set in the designer, until a positive port is known.
       if (port > 0) {
         string address = Logger.GetLocalIpAddress();
@@ -297,7 +297,7 @@ namespace App.FileTypeViews {
     void RestoreWindowState() {
       var adminSettings = Logger.settings;
       adminSettings.placement.ApplyTo(this);
-      edSplitter.SplitPosition = adminSettings.HistoryLimit;
+      edSplitter.SplitPosition = adminSettings.SplitterPosition;
       WindowState = adminSettings.WindowState;
       ApplyToolTipSetting();
     }
@@ -315,14 +315,14 @@ namespace App.FileTypeViews {
           // back next time.
           adminSettings.placement = new WindowPlacement(RestoreBounds.Size, RestoreBounds.Location, true);
         }
-        adminSettings.HistoryLimit = edSplitter.SplitPosition;
+        adminSettings.SplitterPosition = edSplitter.SplitPosition;
       }
     }
     #endregion
 
     #region ApplyToolTipSetting
     void ApplyToolTipSetting() {
-      toolTip.Active = usersGridView.ShowCellToolTips = Logger.settings.showToolbar;
+      toolTip.Active = usersGridView.ShowCellToolTips = Logger.settings.showTooltips;
     }
     #endregion
 
@@ -450,7 +450,7 @@ namespace App.FileTypeViews {
         return;
       }
       if (commandType == CommandType.SetPort) {
-        Logger.Log(string.Format(StringTable.GetString423(), Logger.settings.recentLimit));
+        Logger.Log(string.Format(StringTable.GetString423(), Logger.settings.httpPort));
         Logger.GetUsers();
         return;
       }
@@ -576,7 +576,7 @@ namespace App.FileTypeViews {
     #region ConfirmIfRequired
     public bool ConfirmIfRequired(Form form, string keepString) {
       // Confirmation is asked only when the setting is on. Otherwise the action proceeds.
-      return !Logger.settings.rememberWindow || AskYesNo(form, keepString);
+      return !Logger.settings.confirmUserRemoval || AskYesNo(form, keepString);
     }
     #endregion
 
@@ -942,7 +942,7 @@ namespace App.FileTypeViews {
 
     #region ChangePortButton_Click
     void ChangePortButton_Click(object sender, EventArgs e) {
-      int serverPort = Logger.settings.recentLimit;
+      int serverPort = Logger.settings.httpPort;
       var dialog = new ChangePortDialog();
       // The new port must be positive and differ from the current one. It is checked again before
       // the confirmation.
@@ -965,8 +965,8 @@ namespace App.FileTypeViews {
           } catch (Exception) {
             // proceed
           }
-          // recentLimit holds the listening port. SetLinkText and the SetPort log read it.
-          Logger.settings.recentLimit = newPort;
+          // httpPort holds the listening port. SetLinkText and the SetPort log read it.
+          Logger.settings.httpPort = newPort;
           Logger.WriteInfoFile();
           StartPolling();
           SetLinkText();
@@ -1011,7 +1011,7 @@ namespace App.FileTypeViews {
 
     #region RefreshToolTipSetting
     void RefreshToolTipSetting() {
-      toolTip.Active = usersGridView.ShowCellToolTips = Logger.settings.showToolbar;
+      toolTip.Active = usersGridView.ShowCellToolTips = Logger.settings.showTooltips;
     }
     #endregion
 

@@ -24,11 +24,11 @@ namespace App.FileTypeViews
         internal OptionsDialog()
         {
             AppSettings settings = Logger.settings;
-            tooltipsBox.Checked = settings.showToolbar;
-            beepsBox.Checked = settings.showStatusBar;
-            splashBox.Checked = settings.showGridLines;
+            tooltipsBox.Checked = settings.showTooltips;
+            beepsBox.Checked = settings.playBeeps;
+            splashBox.Checked = settings.showSplashScreen;
             confirmExitBox.Checked = settings.confirmOnExit;
-            confirmRemovalBox.Checked = settings.rememberWindow;
+            confirmRemovalBox.Checked = settings.confirmUserRemoval;
             fontSizeBox.Items.AddRange(ControlLayout.FontSizes.Cast<object>().ToArray());
             fontSizeBox.SelectedItem = ControlLayout.FontSizes.Contains(settings.fontSize) ? settings.fontSize : AppSettings.FontSizeSmall;
 
@@ -64,11 +64,11 @@ namespace App.FileTypeViews
         void OkButton_Click(object sender, EventArgs e)
         {
             AppSettings settings = Logger.settings;
-            settings.showToolbar = tooltipsBox.Checked;
-            settings.showStatusBar = beepsBox.Checked;
-            settings.showGridLines = splashBox.Checked;
+            settings.showTooltips = tooltipsBox.Checked;
+            settings.playBeeps = beepsBox.Checked;
+            settings.showSplashScreen = splashBox.Checked;
             settings.confirmOnExit = confirmExitBox.Checked;
-            settings.rememberWindow = confirmRemovalBox.Checked;
+            settings.confirmUserRemoval = confirmRemovalBox.Checked;
             settings.fontSize = (float)fontSizeBox.SelectedItem;
         }
     }

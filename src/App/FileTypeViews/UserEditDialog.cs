@@ -109,7 +109,7 @@ namespace App.FileTypeViews
 
 		internal void UpdateToolTips()
 		{
-			toolTip.Active = filesTypeGrid.ShowCellToolTips = Logger.settings.showToolbar;
+			toolTip.Active = filesTypeGrid.ShowCellToolTips = Logger.settings.showTooltips;
 		}
 
 		private void SetButtonEnableds()
