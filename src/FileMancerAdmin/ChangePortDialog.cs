@@ -99,7 +99,7 @@ namespace FileMancerAdmin
             dgvSuggestedPorts.ConfigureGrid();
             dgvSuggestedPorts.RowSelected += new EventHandler<RowSelectedEventArgs>(dgvSuggestedPorts_SelectionChanged);
 
-            List<int> suggestions = Installer.knownIds.ToList();
+            List<int> suggestions = Installer.knownPorts.ToList();
             // Suggestions leave out the current HTTP port and every port in use, so each remaining
             // entry is free to pick.
             suggestions.Remove(Logger.settings.httpPort);

@@ -134,7 +134,7 @@ namespace FileMancer.Tests
                         SortableResultGrid suggested = (SortableResultGrid)Harness.Get(dialog, "dgvSuggestedPorts");
                         MaskedTextBox portBox = (MaskedTextBox)Harness.Get(dialog, "portNumberBox");
                         Assert.Equal(new object[] { 3197 }, used.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value));
-                        Assert.Equal(Installer.knownIds.Length - 2, suggested.Rows.Count);
+                        Assert.Equal(Installer.knownPorts.Length - 2, suggested.Rows.Count);
                         Assert.Equal("3649", portBox.Text);
                         suggested.SelectRow(1);
                         Assert.Equal("3891", portBox.Text);

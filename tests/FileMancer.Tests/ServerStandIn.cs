@@ -44,20 +44,20 @@ namespace FileMancer.Tests
             PipeClient client = new PipeClient(pipeName, PipeDirection.InOut);
             try
             {
-                client.Connect2(20000);
+                client.Connect(20000);
             }
             catch (PlatformNotSupportedException)
             {
                 // Mono: connected, but without message reads.
             }
-            Harness.SetStatic(typeof(ServerEvents), "ap", client);
+            Harness.SetStatic(typeof(ServerEvents), "pipeClient", client);
             replies = new StreamReader((Stream)Harness.Get(client, "Client"));
         }
 
         internal Packet Receive()
         {
             string message = AppInfo.UnpackMessage(replies.ReadLine());
-            Harness.Call(typeof(ServerEvents), "Ap_MessageReceived", null, new MessageReceivedEventArgs(message));
+            Harness.Call(typeof(ServerEvents), "PipeClient_MessageReceived", null, new MessageReceivedEventArgs(message));
             return Packet.Create(message);
         }
 

@@ -27,7 +27,7 @@ namespace FileMancer.Tests
                 Harness.StartSession();
                 using (ServerStandIn server = new ServerStandIn())
                 {
-                    Assert.Equal(Path.Combine(Logger.GetTempFolder(), StringTable.GetText310()), server.Process.StartInfo.FileName);
+                    Assert.Equal(Path.Combine(Logger.GetServerFolder(), StringTable.GetText310()), server.Process.StartInfo.FileName);
                     Assert.False(server.Process.HasExited);
                     Assert.True(Logger.StopServer());
                     Assert.True(server.Process.HasExited);

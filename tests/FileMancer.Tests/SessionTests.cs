@@ -69,11 +69,11 @@ namespace FileMancer.Tests
                     Logger.WriteInfoFile();
                     Harness.SetStatic(typeof(Logger), "process", null);
 
-                    string usersFile = (string)Harness.Call(typeof(Logger), "GetUsersFilePath");
-                    string slot = Directory.GetFiles(Path.GetDirectoryName(usersFile), Path.GetFileName(usersFile) + "_*").Single();
-                    string damaged = usersFile + "_5";
+                    string infoFile = (string)Harness.Call(typeof(Logger), "GetInfoFilePath");
+                    string slot = Directory.GetFiles(Path.GetDirectoryName(infoFile), Path.GetFileName(infoFile) + "_*").Single();
+                    string damaged = infoFile + "_5";
                     File.WriteAllText(damaged, File.ReadAllText(slot).Replace("4321", "4322"));
-                    string future = usersFile + "_6";
+                    string future = infoFile + "_6";
                     string content = DateTime.UtcNow.AddDays(1).ToString("o") + Environment.NewLine + "settings:";
                     File.WriteAllText(future, content + Environment.NewLine + "[[[" + content.ComputeHash() + "]");
 
@@ -112,7 +112,7 @@ namespace FileMancer.Tests
 
                     Logger.ApplyUpdate();
 
-                    string serverFolder = Logger.GetTempFolder();
+                    string serverFolder = Logger.GetServerFolder();
                     Assert.Equal("one", File.ReadAllText(Path.Combine(serverFolder, "server.txt")));
                     Assert.Equal("two", File.ReadAllText(Path.Combine(serverFolder, "data", "users.txt")));
                     string log = File.ReadAllText(Logger.logFilePath);

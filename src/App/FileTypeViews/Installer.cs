@@ -12,7 +12,7 @@ namespace App.FileTypeViews
     /// <summary>
     /// Candidate ports tried in this order when no port is configured.
     /// </summary>
-    internal static int[] knownIds = {
+    internal static int[] knownPorts = {
       2284, 3197, 3649, 3891, 4150, 4369, 4692, 5055, 5133, 5279,
       5325, 5829, 6032, 6184, 6249, 6293, 7085, 7423, 7351, 7552,
       7743, 7963, 8102, 8253, 8262, 8294, 8891, 9259, 9347, 9841
@@ -244,7 +244,7 @@ namespace App.FileTypeViews
     internal static bool RemoveEntry(int port, bool log)
     {
       var portString = PortToString(port);
-      bool okayP = true;
+      bool found = true;
 
       try
       {
@@ -261,11 +261,11 @@ namespace App.FileTypeViews
             StringTable.GetString426());
 
         // Does a plain substring match, so a port string inside a longer number also counts.
-        okayP = FindText(outputName, portString, log);
+        found = FindText(outputName, portString, log);
 
         if (log)
           Logger.Log(StringTable.GetString552() + portString +
-            StringTable.GetString575() + (okayP ? StringTable.GetString577() :
+            StringTable.GetString575() + (found ? StringTable.GetString577() :
               StringTable.GetString576()) + StringTable.GetText249());
       }
       catch (Exception e)
@@ -277,12 +277,12 @@ namespace App.FileTypeViews
         throw;
       }
 
-      return okayP;
+      return found;
     }
 
     internal static List<int> ReadEntryIds(bool log)
     {
-      List<int> liRules = new List<int>();
+      List<int> ports = new List<int>();
 
       try
       {
@@ -308,8 +308,8 @@ namespace App.FileTypeViews
               if ((match.Success &&
                   match.Groups.Count > 1 &&
                   int.TryParse(match.Groups[1].Value, out portNum)) &&
-                  liRules.Contains(portNum) == false)
-                liRules.Add(portNum);
+                  ports.Contains(portNum) == false)
+                ports.Add(portNum);
             }
             catch (Exception)
             {
@@ -329,7 +329,7 @@ namespace App.FileTypeViews
         throw;
       }
 
-      return liRules;
+      return ports;
     }
 
     /// <summary>
@@ -371,7 +371,7 @@ namespace App.FileTypeViews
       // is skipped rather than adopted, because `continue` moves on without setting CurrentPort.
       if (CurrentPort == 0)
       {
-        foreach (int port in knownIds)
+        foreach (int port in knownPorts)
         {
           if (RemoveEntry(port, false))
             continue;

@@ -24,7 +24,7 @@ namespace App.FileTypeViews
         private static string resourcesPath;
         private static string serverPath;
 
-        private static readonly string usersFilename = StringTable.GetText315();
+        private static readonly string infoFilename = StringTable.GetText315();
 
         private static BackupFile backupFile = null;
 
@@ -57,7 +57,7 @@ namespace App.FileTypeViews
 
         /// <summary>
         /// Order matters: the folders must exist before the log file opens, and the log must be
-        /// open before checkProcess logs anything. checkProcess may also replace settings and clear
+        /// open before ReadInfoFile logs anything. ReadInfoFile may also replace settings and clear
         /// installServer before they are read below.
         /// </summary>
         internal static void Initialize()
@@ -95,10 +95,10 @@ namespace App.FileTypeViews
             Log(StringTable.GetText292(), StringTable.GetText124(), AppInfo.getAssemblyVersion(), separateProcess ? StringTable.GetText293() : string.Empty, TimeFormatter.DateToStringIso(FileMancerAdmin.Timestamp.BuildAt));
             Log(StringTable.GetText294() + SystemInfo.GetWorkingDirectory());
 
-            backupFile = new BackupFile(GetUsersFilePath(), 10);
-            checkProcess();
+            backupFile = new BackupFile(GetInfoFilePath(), 10);
+            ReadInfoFile();
 
-            // Only falls back to defaults when checkProcess found no saved settings line.
+            // Only falls back to defaults when ReadInfoFile found no saved settings line.
             if (settings == null)
             {
                 settings = new AppSettings();
@@ -165,7 +165,7 @@ namespace App.FileTypeViews
             Log(e.updateMessage);
         }
 
-        internal static string GetTempFolder()
+        internal static string GetServerFolder()
         {
             return serverPath;
         }
@@ -175,9 +175,9 @@ namespace App.FileTypeViews
             return resourcesPath;
         }
 
-        private static string GetUsersFilePath()
+        private static string GetInfoFilePath()
         {
-            return resourcesPath + StringTable.GetText118() + usersFilename;
+            return resourcesPath + StringTable.GetText118() + infoFilename;
         }
 
         internal static string logFilePath;
@@ -275,23 +275,23 @@ namespace App.FileTypeViews
         /// server process only if its name matches. Returns false if any line fails. A bad line is
         /// logged and skipped.
         /// </summary>
-        private static bool checkProcess()
+        private static bool ReadInfoFile()
         {
             bool result = true;
 
-            string[] pids = backupFile.GetValidBackupLines();
+            string[] lines = backupFile.GetValidBackupLines();
 
-            if (pids.Length != 0)
+            if (lines.Length != 0)
             {
-                foreach (string pid in pids)
+                foreach (string line in lines)
                 {
                     try
                     {
-                        if (pid.StartsWith(StringTable.GetText301()))
+                        if (line.StartsWith(StringTable.GetText301()))
                         {
                             // Exact string match on the whole version, so any version change
                             // forces a reinstall.
-                            if (StringHelper.Remove(pid, StringTable.GetText301()) == AppInfo.getAssemblyVersion().ToString())
+                            if (StringHelper.Remove(line, StringTable.GetText301()) == AppInfo.getAssemblyVersion().ToString())
                             {
                                 installServer = false;
                             }
@@ -299,21 +299,21 @@ namespace App.FileTypeViews
                             continue;
                         }
 
-                        if (pid.StartsWith(StringTable.GetText302()))
+                        if (line.StartsWith(StringTable.GetText302()))
                         {
-                            settings = new AppSettings(StringHelper.Remove(pid, StringTable.GetText302()));
+                            settings = new AppSettings(StringHelper.Remove(line, StringTable.GetText302()));
 
                             continue;
                         }
 
-                        if (pid.StartsWith(StringTable.GetText303()))
+                        if (line.StartsWith(StringTable.GetText303()))
                         {
-                            string myPid = StringHelper.Remove(pid, StringTable.GetText303());
-                            if (!string.IsNullOrEmpty(myPid))
+                            string pidText = StringHelper.Remove(line, StringTable.GetText303());
+                            if (!string.IsNullOrEmpty(pidText))
                             {
                                 // A non-numeric pid throws here and is handled by the outer catch
                                 // as a bad line.
-                                int pidInt = int.Parse(myPid);
+                                int pidInt = int.Parse(pidText);
 
                                 if (pidInt > 0)
                                 {
@@ -341,7 +341,7 @@ namespace App.FileTypeViews
                     catch (Exception)
                     {
                         result = false;
-                        Log(StringTable.GetText305() + pid);
+                        Log(StringTable.GetText305() + line);
                     }
                 }
             }
@@ -351,7 +351,7 @@ namespace App.FileTypeViews
 
         /// <summary>
         /// Saves version, settings and, while a process handle exists, its pid. This is the data
-        /// checkProcess reads on the next start.
+        /// ReadInfoFile reads on the next start.
         /// </summary>
         internal static void WriteInfoFile()
         {
@@ -628,9 +628,9 @@ namespace App.FileTypeViews
         /// <summary>
         /// Keys are user names, so the argument must be a name, not a separate id.
         /// </summary>
-        internal static bool UserExists(string userid)
+        internal static bool UserExists(string userName)
         {
-            return users.ContainsKey(userid);
+            return users.ContainsKey(userName);
         }
 
         /// <summary>

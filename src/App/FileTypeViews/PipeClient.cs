@@ -30,7 +30,7 @@ namespace App.FileTypeViews
     /// The read loop starts only after a successful connect; Connect throws TimeoutException if no
     /// server answers within the timeout (1000 ms by default).
     /// </summary>
-    internal void Connect2(int timeout = 1000)
+    internal void Connect(int timeout = 1000)
     {
       if (Disposed)
         throw new ObjectDisposedException(typeof(PipeClient).Name);
@@ -60,13 +60,13 @@ namespace App.FileTypeViews
     /// <summary>
     /// Write errors are dropped, so Send gives no sign that a message was lost.
     /// </summary>
-    void WriteCallback(IAsyncResult cont)
+    void WriteCallback(IAsyncResult result)
     {
       try
       {
-        NamedPipeClientStream client = (NamedPipeClientStream)cont.AsyncState;
+        NamedPipeClientStream client = (NamedPipeClientStream)result.AsyncState;
 
-        client.EndWrite(cont);
+        client.EndWrite(result);
       }
       catch (Exception) { }
     }
@@ -75,13 +75,13 @@ namespace App.FileTypeViews
     /// Runs on a thread-pool thread, so MessageReceived handlers must marshal to the UI thread
     /// themselves.
     /// </summary>
-    void ReadCallback(IAsyncResult cont)
+    void ReadCallback(IAsyncResult result)
     {
       try
       {
-        ReadState state = (ReadState)cont.AsyncState;
+        ReadState state = (ReadState)result.AsyncState;
 
-        int bytesRead = state.Pipe.EndRead(cont);
+        int bytesRead = state.Pipe.EndRead(result);
 
         // Each fragment is decoded separately, so a multi-byte UTF-8 character split across reads
         // would decode wrongly.

@@ -6,17 +6,17 @@ namespace App.FileTypeViews
 {
     class ServerEvents
     {
-        private static PipeClient ap;
+        private static PipeClient pipeClient;
 
         internal static void Connect()
         {
             try
             {
                 // The pipe name is the licensed data location plus a fixed suffix.
-                ap = new PipeClient(LicenseManager.ValidateLicense().DataLocation + StringTable.GetText346(), System.IO.Pipes.PipeDirection.InOut);
-                ap.MessageReceived += new EventHandler<MessageReceivedEventArgs>(Ap_MessageReceived);
+                pipeClient = new PipeClient(LicenseManager.ValidateLicense().DataLocation + StringTable.GetText346(), System.IO.Pipes.PipeDirection.InOut);
+                pipeClient.MessageReceived += PipeClient_MessageReceived;
                 // Waits up to 2 * 60 * 1000 = 120000 ms for the service to accept the connection.
-                ap.Connect2(2 * 60 * 1000);
+                pipeClient.Connect(2 * 60 * 1000);
             }
             catch (Exception) { }
         }
@@ -25,25 +25,25 @@ namespace App.FileTypeViews
         {
             try
             {
-                if (ap != null)
-                    ap.Dispose();
-                ap = null;
+                if (pipeClient != null)
+                    pipeClient.Dispose();
+                pipeClient = null;
             }
             catch (Exception) { }
         }
 
-        internal static bool IsConnected { get { return ap != null && ap.IsPipeConnected; } }
+        internal static bool IsConnected { get { return pipeClient != null && pipeClient.IsPipeConnected; } }
 
         /// <summary>
-        /// Returns false instead of throwing, including when Connect was never called and ap is
-        /// null.
+        /// Returns false instead of throwing, including when Connect was never called and
+        /// pipeClient is null.
         /// </summary>
         internal static bool Send(string message)
         {
             bool success = false;
             try
             {
-                ap.Send(message);
+                pipeClient.Send(message);
                 success = true;
             }
             catch (Exception) { }
@@ -51,7 +51,7 @@ namespace App.FileTypeViews
             return success;
         }
 
-        private static void Ap_MessageReceived(object sender, MessageReceivedEventArgs e)
+        private static void PipeClient_MessageReceived(object sender, MessageReceivedEventArgs e)
         {
             // Empty messages are dropped; a message that fails to parse, or is neither a Response
             // nor a Notification, raises no event.

@@ -80,34 +80,33 @@ namespace App.FileTypeViews
             {
                 XmlDocument xmlDocument = new XmlDocument();
                 xmlDocument.XmlResolver = null;
-                XmlElement xmlElement = null;
+                XmlElement root = null;
                 if (!File.Exists(GetSettingsPath()))
                 {
-                    xmlElement = xmlDocument.CreateElement(StringTable.GetString730());
-                    xmlDocument.AppendChild(xmlElement);
+                    root = xmlDocument.CreateElement(StringTable.GetString730());
+                    xmlDocument.AppendChild(root);
                 }
                 else
                 {
                     try
                     {
                         xmlDocument.Load(GetSettingsPath());
-                        xmlElement = xmlDocument.DocumentElement;
+                        root = xmlDocument.DocumentElement;
                     }
                     catch
                     {
                         xmlDocument = new XmlDocument();
-                        xmlElement = xmlDocument.CreateElement(StringTable.GetString730());
-                        xmlDocument.AppendChild(xmlElement);
+                        root = xmlDocument.CreateElement(StringTable.GetString730());
+                        xmlDocument.AppendChild(root);
                     }
                 }
-                XmlElement xmlElement2 = xmlDocument.DocumentElement.SelectSingleNode(key) as XmlElement;
-                if (xmlElement2 == null)
+                XmlElement element = xmlDocument.DocumentElement.SelectSingleNode(key) as XmlElement;
+                if (element == null)
                 {
-                    xmlElement2 = xmlDocument.CreateElement(key);
-                    // xmlElement is the root in every branch.
-                    xmlElement.AppendChild(xmlElement2);
+                    element = xmlDocument.CreateElement(key);
+                    root.AppendChild(element);
                 }
-                xmlElement2.InnerText = value;
+                element.InnerText = value;
                 xmlDocument.Save(GetSettingsPath());
             }
             catch
