@@ -30,9 +30,9 @@ namespace FileMancerAdmin {
 			internal bool AutoSizeEnabled = true;
 		}
 		internal class SearchChangedEventArgs {
-			private readonly string _TypedKeys = String.Empty;
-			internal SearchChangedEventArgs(string TypedKeys) { _TypedKeys = TypedKeys; }
-			internal string GetText() { return _TypedKeys; }
+			private readonly string _Text = String.Empty;
+			internal SearchChangedEventArgs(string text) { _Text = text; }
+			internal string GetText() { return _Text; }
 		}
 
 		// Constructors
@@ -146,11 +146,11 @@ namespace FileMancerAdmin {
 		}
 
 		internal int AddComboColumn(string headerText) {
-			DataGridViewComboBoxColumn IDComboBoxA = new DataGridViewComboBoxColumn();
-			IDComboBoxA.HeaderText = headerText;
-			IDComboBoxA.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+			DataGridViewComboBoxColumn column = new DataGridViewComboBoxColumn();
+			column.HeaderText = headerText;
+			column.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
 
-			return Columns.Add(IDComboBoxA);
+			return Columns.Add(column);
 		}
 		internal int AddTextColumn(string headerText) {
 			DataGridViewTextBoxColumn column = new DataGridViewTextBoxColumn();
@@ -208,13 +208,13 @@ namespace FileMancerAdmin {
 			newCell.Style.ForeColor = ReadOnlyForeColor;
 			newCell.Style.BackColor = BackgroundColor;
 		}
-		internal void SetCheckBoxCell(int row, int col, bool visible) {
+		internal void SetCheckBoxCell(int row, int col, bool editable) {
 			DataGridViewCheckBoxCell newCell = (DataGridViewCheckBoxCell)Rows[row].Cells[col];
 
-			// A hidden checkbox is shown flat and read-only, so it looks inert and cannot be
-			// toggled.
-			newCell.ReadOnly = !visible;
-			newCell.FlatStyle = visible ? FlatStyle.Standard : FlatStyle.Flat;
+			// A checkbox that is not editable is shown flat and read-only, so it looks inert and
+			// cannot be toggled.
+			newCell.ReadOnly = !editable;
+			newCell.FlatStyle = editable ? FlatStyle.Standard : FlatStyle.Flat;
 			newCell.Style.BackColor = BackgroundColor;
 		}
 
@@ -229,12 +229,12 @@ namespace FileMancerAdmin {
 		internal int AddCheckBoxColumn(string headerText) {
 			return AddEditableCheckBoxColumn(headerText, false);
 		}
-		internal int AddEditableCheckBoxColumn(string headerText, bool visible) {
+		internal int AddEditableCheckBoxColumn(string headerText, bool editable) {
 			DataGridViewCheckBoxColumn checkBoxColumn = new DataGridViewCheckBoxColumn();
 			checkBoxColumn.SortMode = DataGridViewColumnSortMode.Automatic;
 			checkBoxColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
-			checkBoxColumn.ReadOnly = !visible;
-			checkBoxColumn.FlatStyle = visible ? FlatStyle.Standard : FlatStyle.Flat;
+			checkBoxColumn.ReadOnly = !editable;
+			checkBoxColumn.FlatStyle = editable ? FlatStyle.Standard : FlatStyle.Flat;
 
 			return AddColumn(headerText, checkBoxColumn);
 		}
@@ -266,14 +266,14 @@ namespace FileMancerAdmin {
 				col.SortMode = DataGridViewColumnSortMode.NotSortable;
 		}
 
-		internal void SetAutoSizeEnabled(int colNumber, bool columnSelected) {
+		internal void SetAutoSizeEnabled(int colNumber, bool enabled) {
 			DataGridViewColumn col = Columns[colNumber];
 			// ColumnState is created on first use and kept in the column's Tag, so Tag must not be
 			// used for anything else.
 			if (col.Tag == null)
 				col.Tag = new ColumnState();
 
-			(col.Tag as ColumnState).AutoSizeEnabled = columnSelected;
+			(col.Tag as ColumnState).AutoSizeEnabled = enabled;
 		}
 		internal void FillRemainingWidth(int colNumberToExclude) {
 			if (Columns.Count > 0 && colNumberToExclude < Columns.Count) {
@@ -288,10 +288,10 @@ namespace FileMancerAdmin {
 					for (int x = 0; x < Columns.Count; x++) {
 						if (x != colNumberToExclude) {
 							if (Columns[x].Visible) {
-								var currColExcluded = Columns[x].Tag as ColumnState;
+								var columnState = Columns[x].Tag as ColumnState;
 								// Columns with no ColumnState in Tag count as auto-sized. Columns
 								// opted out keep their width but still count toward the total.
-								if (currColExcluded == null || currColExcluded.AutoSizeEnabled)
+								if (columnState == null || columnState.AutoSizeEnabled)
 									Columns[x].Width = Columns[x].GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true) + 2;
 
 								finalWidth += Columns[x].Width;
@@ -384,18 +384,18 @@ namespace FileMancerAdmin {
 			return returnRow;
 		}
 		private int LastDisplayedScrollingRowIndex() {
-			int loadedRows = FirstDisplayedScrollingRowIndex;
+			int lastRow = FirstDisplayedScrollingRowIndex;
 
 			// Walks forward from the first displayed row while the next row is still displayed,
 			// and returns the last one reached. It returns FirstDisplayedScrollingRowIndex
 			// unchanged when there is nothing after it.
-			if (Rows.Count > 0 && loadedRows >= 0 && loadedRows + 1 < Rows.Count)
+			if (Rows.Count > 0 && lastRow >= 0 && lastRow + 1 < Rows.Count)
 				try {
-					for (; Rows[loadedRows + 1].Displayed; loadedRows++) { }
+					for (; Rows[lastRow + 1].Displayed; lastRow++) { }
 				}
 				catch (Exception exc) { }
 
-			return loadedRows;
+			return lastRow;
 		}
 		private int DisplayedScrollingCount() {
 			int displayedRows = 0;
@@ -430,9 +430,9 @@ namespace FileMancerAdmin {
 					else if (rowIndex >= firstDisplayedScrollingRowIndex + displayedScrollingCount) {
 						// Centres the target row. With rowIndex 50 and 20 displayed rows, the
 						// first displayed row becomes 41, moved to the nearest visible row.
-						int backtrackRows = RowIndexForwards_OrBackwardsWithinLimits(rowIndex - (displayedScrollingCount / 2) + 1);
-						if (backtrackRows >= 0)
-							FirstDisplayedScrollingRowIndex = backtrackRows;
+						int firstRow = RowIndexForwards_OrBackwardsWithinLimits(rowIndex - (displayedScrollingCount / 2) + 1);
+						if (firstRow >= 0)
+							FirstDisplayedScrollingRowIndex = firstRow;
 					}
 				}
 			}
@@ -524,24 +524,24 @@ namespace FileMancerAdmin {
 		internal virtual string ToDelimitedString(char delimiter, int[] excludedCols = null) {
 			StringBuilder returner = new StringBuilder();
 
-			bool firstDGVcellHERE = true;
+			bool firstColumn = true;
 			foreach (DataGridViewColumn col in Columns) {
 				// Exclusion is by column index, not display order; columns are emitted in
 				// collection order.
 				if (excludedCols == null || !excludedCols.Contains(col.Index)) {
-					if (!firstDGVcellHERE)
+					if (!firstColumn)
 						returner.Append(delimiter);
 
 					returner.Append(col.HeaderText);
-					firstDGVcellHERE = false;
+					firstColumn = false;
 				}
 			}
 
 			foreach (DataGridViewRow row in Rows) {
-				bool newColHERE = true;
+				bool firstColInRow = true;
 				foreach (DataGridViewColumn col in Columns) {
 					if (excludedCols == null || !excludedCols.Contains(col.Index)) {
-						if (!newColHERE)
+						if (!firstColInRow)
 							returner.Append(delimiter);
 						else
 							returner.Append(Environment.NewLine);
@@ -549,7 +549,7 @@ namespace FileMancerAdmin {
 						// Values are written raw, without the separator wrapping used by
 						// ExportDelimited.
 						returner.Append(row.Cells[col.Index].FormattedValue.ToString());
-						newColHERE = false;
+						firstColInRow = false;
 					}
 				}
 			}
@@ -557,20 +557,20 @@ namespace FileMancerAdmin {
 			return returner.ToString();
 		}
 		protected virtual void ExportColumnHeaders(StreamWriter writer, int[] excludedCols = null) {
-			bool firstDGVcellHERE = true;
+			bool firstColumn = true;
 
 			foreach (DataGridViewColumn col in Columns) {
 				if (excludedCols == null || !excludedCols.Contains(col.Index)) {
-					if (!firstDGVcellHERE)
+					if (!firstColumn)
 						writer.Write(Separator);
 
 					writer.Write(col.HeaderText);
-					firstDGVcellHERE = false;
+					firstColumn = false;
 				}
 			}
 
 			// This should only print if there's headers
-			if (!firstDGVcellHERE)
+			if (!firstColumn)
 				writer.Write(Environment.NewLine);
 		}
 		protected void AppendColumnValue(StringBuilder sb, int colNumber, string value, int[] excludedCols, bool appendSeparator = true) {
@@ -602,10 +602,10 @@ namespace FileMancerAdmin {
 			ExportColumnHeaders(writer, excludedCols);
 
 			foreach (DataGridViewRow row in Rows) {
-				bool firstColInRowHERE = true;
+				bool firstColInRow = true;
 				foreach (DataGridViewColumn col in Columns) {
 					if (excludedCols == null || !excludedCols.Contains(col.Index)) {
-						if (!firstColInRowHERE)
+						if (!firstColInRow)
 							writer.Write(Separator);
 						else
 							writer.Write(Environment.NewLine);
@@ -615,7 +615,7 @@ namespace FileMancerAdmin {
 						valueToWrite = QuoteIfNeeded(valueToWrite);
 
 						writer.Write(valueToWrite);
-						firstColInRowHERE = false;
+						firstColInRow = false;
 					}
 				}
 			}
@@ -647,9 +647,9 @@ namespace FileMancerAdmin {
 		}
 		internal bool IsSearchEnabled() { return _TypeSearchableCols != null && _TypeSearchableCols.Count >= 0; }
 
-		internal void SetSearchActive(bool touched) {
+		internal void SetSearchActive(bool active) {
 			SetSearchText(String.Empty);
-			if (touched) typedKeysTimer.Start(); else typedKeysTimer.Stop();
+			if (active) typedKeysTimer.Start(); else typedKeysTimer.Stop();
 		}
 		protected override void OnSelectionChanged(EventArgs e) {
 			// Moving to a different column discards the typed search, because the text was matched
@@ -683,33 +683,33 @@ namespace FileMancerAdmin {
 			}
 		}
 		internal void AddFilterChangedHandler(EventHandler<SearchChangedEventArgs> value) {
-			EventHandler<SearchChangedEventArgs> handler = _TypedKeysChanged;
-			EventHandler<SearchChangedEventArgs> handler2;
+			EventHandler<SearchChangedEventArgs> current = _TypedKeysChanged;
+			EventHandler<SearchChangedEventArgs> expected;
 			do {
-				handler2 = handler;
-				EventHandler<SearchChangedEventArgs> handler3 = (EventHandler<SearchChangedEventArgs>)Delegate.Combine(handler2, value);
+				expected = current;
+				EventHandler<SearchChangedEventArgs> updated = (EventHandler<SearchChangedEventArgs>)Delegate.Combine(expected, value);
 				// Lock-free subscribe. If another thread replaced the delegate between the read
 				// and the swap, CompareExchange returns the newer value and the loop retries the
 				// combine against it.
-				handler = Interlocked.CompareExchange<EventHandler<SearchChangedEventArgs>>(ref _TypedKeysChanged, handler3, handler2);
-			} while (handler != handler2);
+				current = Interlocked.CompareExchange<EventHandler<SearchChangedEventArgs>>(ref _TypedKeysChanged, updated, expected);
+			} while (current != expected);
 		}
 		internal void RemoveFilterChangedHandler(EventHandler<SearchChangedEventArgs> value) {
-			EventHandler<SearchChangedEventArgs> handler = _TypedKeysChanged;
-			EventHandler<SearchChangedEventArgs> handler2;
+			EventHandler<SearchChangedEventArgs> current = _TypedKeysChanged;
+			EventHandler<SearchChangedEventArgs> expected;
 			do {
-				handler2 = handler;
-				EventHandler<SearchChangedEventArgs> handler3 = (EventHandler<SearchChangedEventArgs>)Delegate.Remove(handler2, value);
+				expected = current;
+				EventHandler<SearchChangedEventArgs> updated = (EventHandler<SearchChangedEventArgs>)Delegate.Remove(expected, value);
 				// Same retry loop as the add. Removing a handler that is not subscribed leaves the
 				// list unchanged.
-				handler = Interlocked.CompareExchange<EventHandler<SearchChangedEventArgs>>(ref _TypedKeysChanged, handler3, handler2);
-			} while (handler != handler2);
+				current = Interlocked.CompareExchange<EventHandler<SearchChangedEventArgs>>(ref _TypedKeysChanged, updated, expected);
+			} while (current != expected);
 		}
 		/// <summary>
 		/// Subscribers receive a null sender, so they must not rely on it to find the grid.
 		/// </summary>
 		private void OnTypedKeysChanged(SearchChangedEventArgs e) { if (_TypedKeysChanged != null) _TypedKeysChanged(null, e); }
-		private void OnTypedKeysChanged(string TypedKeys) { OnTypedKeysChanged(new SearchChangedEventArgs(TypedKeys)); }
+		private void OnTypedKeysChanged(string text) { OnTypedKeysChanged(new SearchChangedEventArgs(text)); }
 
 		private void BetterGridView_Enter(object sender, EventArgs e) { SetSearchText(String.Empty); }
 		private void BetterGridView_Leave(object sender, EventArgs e) { SetSearchText(String.Empty); }
@@ -827,8 +827,8 @@ namespace FileMancerAdmin {
 			return Columns[column].HeaderCell.SortGlyphDirection == SortOrder.Ascending;
 		}
 		protected void SetSortGlyphs(int sortColumn, bool sortAscending) {
-			SortParams d = new SortParams();
-			d.SortColumn = sortColumn; d.SortAscending = sortAscending; SetSortGlyphs(d);
+			SortParams sortParams = new SortParams();
+			sortParams.SortColumn = sortColumn; sortParams.SortAscending = sortAscending; SetSortGlyphs(sortParams);
 		}
 		protected void SetSortGlyphs(SortParams sortParams) {
 			// Clear all glyphs

@@ -97,7 +97,7 @@ namespace FileMancerAdmin
             dgvSuggestedPorts.idHeaderText = StringTable.GetText330();
             dgvSuggestedPorts.valueHeaderText = StringTable.GetText331();
             dgvSuggestedPorts.ConfigureGrid();
-            dgvSuggestedPorts.RowSelected += new EventHandler<RowSelectedEventArgs>(dgvSuggestedPorts_SelectionChanged);
+            dgvSuggestedPorts.RowSelected += dgvSuggestedPorts_RowSelected;
 
             List<int> suggestions = Installer.knownPorts.ToList();
             // Suggestions leave out the current HTTP port and every port in use, so each remaining
@@ -115,10 +115,10 @@ namespace FileMancerAdmin
             portNumberBox.Text = dgvSuggestedPorts.GetSelectedId().ToString();
         }
 
-        private void dgvSuggestedPorts_SelectionChanged(object sender, RowSelectedEventArgs e)
+        private void dgvSuggestedPorts_RowSelected(object sender, RowSelectedEventArgs e)
         {
-            // RowIndex holds the selected row's ID, which is the port that the row shows.
-            portNumberBox.Text = e.RowIndex.ToString();
+            // The selected row's ID is the port that the row shows.
+            portNumberBox.Text = e.Id.ToString();
         }
 
         protected override void Dispose(bool disposing)

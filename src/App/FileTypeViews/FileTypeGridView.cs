@@ -94,11 +94,11 @@ namespace App.FileTypeViews
                     usedWidth += (this.Columns[includedColumn].Width = checkWidth);
                     System.Windows.Forms.VScrollBar vSbar = this.Controls.OfType<VScrollBar>().First();
                     // The vertical scroll bar's width is reserved only while it is shown.
-                    bool v = (vSbar != null && vSbar.Visible);
+                    bool vScrollBarVisible = (vSbar != null && vSbar.Visible);
                     // Subtracting Columns.Count leaves one pixel per column so the columns never
                     // quite fill the client width. Example: width 300, check column 40, scroll bar
                     // 17, two columns gives 300 - 40 - 17 - 2 = 241 for the extension column.
-                    int remaining = (cw - usedWidth - (v ? System.Windows.Forms.SystemInformation.VerticalScrollBarWidth : 0)) - this.Columns.Count;
+                    int remaining = (cw - usedWidth - (vScrollBarVisible ? System.Windows.Forms.SystemInformation.VerticalScrollBarWidth : 0)) - this.Columns.Count;
                     this.Columns[extensionColumn].Width = Math.Max(this.Columns[extensionColumn].MinimumWidth, remaining); // Extension fits to remaining space, no less than its minimum
                 }
                 RedrawLock.Resume(this);
@@ -161,9 +161,9 @@ namespace App.FileTypeViews
         //------------------------------------------------------------------------
         private void UpdateSortGlyphs()
         {
-            foreach (object cc in this.Columns)
+            foreach (System.Windows.Forms.DataGridViewColumn column in this.Columns)
             {
-                ((System.Windows.Forms.DataGridViewColumn)cc).HeaderCell.SortGlyphDirection = System.Windows.Forms.SortOrder.None;
+                column.HeaderCell.SortGlyphDirection = System.Windows.Forms.SortOrder.None;
             }
             if (this.sortColumn > -1) this.Columns[this.sortColumn].HeaderCell.SortGlyphDirection = this.sortAscending ? System.Windows.Forms.SortOrder.Ascending : System.Windows.Forms.SortOrder.Descending;
         }
@@ -241,11 +241,11 @@ namespace App.FileTypeViews
         //------------------------------------------------------------------------
         internal FileTypeSpec GetCurrentFileType()
         {
-            FileTypeSpec self = null;
+            FileTypeSpec current = null;
             // This indexes FileTypes directly, so it expects the current row to be inside the
             // list. The header click handler checks the bounds explicitly.
-            if (this.CurrentRow != null) self = FileTypes[this.CurrentRow.Index];
-            return self;
+            if (this.CurrentRow != null) current = FileTypes[this.CurrentRow.Index];
+            return current;
         }
         //------------------------------------------------------------------------
         internal bool RemoveCurrentFileType()
@@ -271,11 +271,11 @@ namespace App.FileTypeViews
         private void RebuildRowIndex()
         {
             rowIndexByType.Clear();
-            for (int cc = 0; cc < FileTypes.Count; cc++)
+            for (int index = 0; index < FileTypes.Count; index++)
             {
                 // Dictionary.Add throws on a duplicate key, so the same FileTypeSpec must not
                 // appear twice in the list.
-                rowIndexByType.Add(FileTypes[cc], cc);
+                rowIndexByType.Add(FileTypes[index], index);
             }
         }
         //------------------------------------------------------------------------

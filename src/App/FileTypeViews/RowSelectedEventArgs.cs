@@ -5,21 +5,17 @@ namespace App.FileTypeViews
     // Passes a newly selected ID via the RowSelected event.
     class RowSelectedEventArgs : EventArgs
     {
-        /// <summary>
-        /// Holds the selected ID that the grid passes in, even though the property is named
-        /// RowIndex.
-        /// </summary>
-        int mIndex;
+        int mId;
 
-        public RowSelectedEventArgs(int index)
+        public RowSelectedEventArgs(int id)
         {
-            mIndex = index;
+            mId = id;
         }
 
-        public int RowIndex
+        public int Id
         {
-            get { return mIndex; }
-            set { mIndex = value; }
+            get { return mId; }
+            set { mId = value; }
         }
     }
 }

@@ -154,7 +154,7 @@ namespace App.FileTypeViews
                 // Duplicate IDs would make Dictionary.Add in BSaveNewFlatIndexes throw, so IDs are
                 // taken to be unique.
                 int newRowIndex = mFlatIDToIndex[wantedSelectedFlatID];
-                BSelectFirstCellAfterResizingGridHeightInformation(newRowIndex, wantedSelectedColumnIndex);
+                BSelectCell(newRowIndex, wantedSelectedColumnIndex);
             }
         }
 
@@ -245,13 +245,13 @@ namespace App.FileTypeViews
         //      The IDs to show when setSortedList is true; null shows no rows.
         // setSelection:
         //      If true, the first row is selected.
-        // calculateHeights:
+        // resize:
         //      If true, the column is resized to fill the grid.
         // setSortedList:
         //      If true, the given list replaces the current one and is sorted ascending.
-        internal void LoadRows(List<int> list = null, bool setSelection = true, bool calculateHeights = true, bool setSortedList = true)
+        internal void LoadRows(List<int> list = null, bool setSelection = true, bool resize = true, bool setSortedList = true)
         {
-            // Must be paired with EndUpdate below; no early return lies between them.
+            // Must be paired with Resume below; no early return lies between them.
             RedrawLock.Suspend(this);
 
             Rows.Clear();
@@ -282,7 +282,7 @@ namespace App.FileTypeViews
             // Rebuilt on every call, including resorts, so row lookups follow the current order.
             BSaveNewFlatIndexes();
 
-            if (calculateHeights)
+            if (resize)
                 BConstrainColumnWidths();
 
             if (setSelection && Rows.Count > 0)
@@ -295,11 +295,11 @@ namespace App.FileTypeViews
 
         internal void SelectRow(int rIndex)
         {
-            BSelectFirstCellAfterResizingGridHeightInformation(rIndex, BGroupColumnIndex());
+            BSelectCell(rIndex, BGroupColumnIndex());
         }
 
         // Selects the given cell, scrolls it into view and reports the newly selected ID.
-        void BSelectFirstCellAfterResizingGridHeightInformation(int rIndex, int cIndex)
+        void BSelectCell(int rIndex, int cIndex)
         {
             // Negative indexes are ignored; an index at or past Rows.Count throws.
             if (rIndex > -1)
@@ -326,12 +326,9 @@ namespace App.FileTypeViews
             RowSelected?.Invoke(this, e);
         }
 
-        /// <summary>
-        /// Despite the parameter name, callers pass an ID, not a row index.
-        /// </summary>
-        protected void RaiseRowSelected(int flatListIndex)
+        protected void RaiseRowSelected(int id)
         {
-            OnRowSelected(new RowSelectedEventArgs(flatListIndex));
+            OnRowSelected(new RowSelectedEventArgs(id));
         }
     }
 }
