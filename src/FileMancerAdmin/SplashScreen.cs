@@ -16,7 +16,7 @@ namespace FileMancerAdmin
     {
         public delegate void FormClosedDelegate(object sender, EventArgs e);
 
-        public static SplashScreen This;
+        public static SplashScreen Instance;
         private static SplashScreen splash;
         private static Thread splashThread;
         /// <summary>
@@ -61,7 +61,7 @@ namespace FileMancerAdmin
         public static bool splashScreenFailed;
         public SplashScreen()
         {
-            This = this;
+            Instance = this;
             InitializeComponent();
             Icon = Icon.ExtractAssociatedIcon(Application.ExecutablePath);
 
@@ -285,7 +285,7 @@ namespace FileMancerAdmin
             XmlSettings.SetTimingSamples(text);
             // tickCount counts only fade-in ticks, so the next run fills the bar over the same
             // number of ticks. For example, 80 ticks gives 0.0125.
-            progressPerTick = 1d / (double)tickCount;
+            progressPerTick = 1d / tickCount;
             XmlSettings.SetTimingFactor(progressPerTick.ToString(StringTable.GetString717(), System.Globalization.NumberFormatInfo.InvariantInfo));
         }
 
@@ -348,7 +348,7 @@ namespace FileMancerAdmin
                     // Ticks left × 50 ms in whole seconds, plus one. For example, progress 0.4 at
                     // 0.0125 per tick is 48 ticks, 2400 ms, so 2 + 1 = 3 s. A result of 1 uses the
                     // singular string.
-                    int secondsRemaining = 1 + (int)(50d * ((1d - currentProgress) / progressPerTick)) / 1000;
+                    int secondsRemaining = 1 + (int)(TimerInterval * ((1d - currentProgress) / progressPerTick)) / 1000;
                     if (secondsRemaining == 1)
                     {
                         timeRemainingText = string.Format(StringTable.GetString719());
@@ -376,7 +376,7 @@ namespace FileMancerAdmin
         {
             // Starts invisible; the timer fades it in.
             Opacity = 0d;
-            splashTimer.Interval = 50;
+            splashTimer.Interval = TimerInterval;
             splashTimer.Start();
             // Overrides the designer size so the form matches the background image.
             ClientSize = BackgroundImage.Size;

@@ -140,7 +140,7 @@ namespace FileMancer.Tests
                     SplashScreen.SetStatus("first step");
                     Thread.Sleep(300);
                     SplashScreen.SetStatus("second step");
-                    SplashScreen form = SplashScreen.This;
+                    SplashScreen form = SplashScreen.Instance;
                     SplashScreen.CloseForm();
                     Harness.WaitFor(() => form.IsDisposed);
 

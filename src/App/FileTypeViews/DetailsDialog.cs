@@ -196,7 +196,7 @@ namespace App.FileTypeViews
             // 
             // buttonClose
             // 
-            buttonClose.Anchor = (AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Right);
+            buttonClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
             buttonClose.DialogResult = DialogResult.Cancel;
             buttonClose.Location = new System.Drawing.Point(547, 488);
             buttonClose.Name = StringTable.GetText274();

@@ -41,7 +41,7 @@ namespace App.FileTypeViews
         //
         // Event handlers.
         //
-        private void MainDialog_CloseClicked(object sender, EventArgs e)
+        private void btn_OK_Click(object sender, EventArgs e)
         {
             // Check the extension.
 
@@ -107,7 +107,7 @@ namespace App.FileTypeViews
             MainForm.Instance.ShowMessage(this, string.Format(message, args), MessageBoxIcon.Error);
             this.txt_Extension.Focus();
         }
-        private void FileTypeCreationForm_Loaded(object sender, EventArgs e)
+        private void ExtensionInputForm_Load(object sender, EventArgs e)
         {
             ControlLayout.Apply(this);
         }
@@ -141,7 +141,7 @@ namespace App.FileTypeViews
             this.btn_OK.TabIndex = 2;
             this.btn_OK.Text = StringTable.GetText275();
             this.btn_OK.UseVisualStyleBackColor = true;
-            this.btn_OK.Click += new EventHandler(this.MainDialog_CloseClicked);
+            this.btn_OK.Click += new EventHandler(this.btn_OK_Click);
             //
             // btn_Cancel
             //
@@ -188,7 +188,7 @@ namespace App.FileTypeViews
             this.Name = StringTable.GetText281();
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = StringTable.GetText282();
-            this.Load += new EventHandler(this.FileTypeCreationForm_Loaded);
+            this.Load += new EventHandler(this.ExtensionInputForm_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -15,7 +15,7 @@ namespace App.FileTypeViews
     /// </summary>
     private int _lastIconIndex = 5;
     private int _index = (-1);
-    private readonly Random Random = new Random();
+    private readonly Random _random = new Random();
 
     /// <summary>
     /// Indexed by BannerKind value, so it must keep ten entries in the same order as the enum and
@@ -30,7 +30,7 @@ namespace App.FileTypeViews
       StringTable.GetText127(), StringTable.GetText128()
     };
 
-    private readonly BannerItem[] VersionInfo = {
+    private readonly BannerItem[] Items = {
       new BannerItem(BannerKind.Slot0, StringTable.GetText134()),
       new BannerItem(BannerKind.Slot1, StringTable.GetString493()),
       new BannerItem(BannerKind.Slot2, StringTable.GetString494()),
@@ -59,19 +59,19 @@ namespace App.FileTypeViews
       // show the same item.
       do
       {
-        _index = Random.Next(VersionInfo.Length);
+        _index = _random.Next(Items.Length);
       } while (_index == (-1) || _index == _lastIconIndex);
 
-      var verInfo = VersionInfo[_index];
+      var item = Items[_index];
       // The enum value doubles as the index into Distribution and both image lists; an item whose
       // kind exceeds 9 would throw here or below.
-      var verIndex = (int)verInfo.kind;
-      var distName = Distribution[verIndex];
-      _distributionLabel.Text = verInfo.text;
+      var kindIndex = (int)item.kind;
+      var distName = Distribution[kindIndex];
+      _distributionLabel.Text = item.text;
       _versionLabel.Text = StringTable.GetString502() + distName + StringTable.GetString503();
       _srcLink.Text = StringTable.GetString504() + distName;
-      _email.Image = _iconList.Images[verIndex];
-      _icon.Image = _iconListVert.Images[verIndex];
+      _itemPictureBox.Image = _iconList.Images[kindIndex];
+      _icon.Image = _iconListVert.Images[kindIndex];
     }
 
     private void ChangeIconTimer_Tick(object sender, EventArgs e)
@@ -82,7 +82,7 @@ namespace App.FileTypeViews
     private void LinkLabel_LinkClicked(object sender,
       LinkLabelLinkClickedEventArgs e) => OpenLink();
 
-    private void FileMancerPictureBox_Click(object sender, EventArgs e)
+    private void ItemPictureBox_Click(object sender, EventArgs e)
     {
       OpenLink();
     }
@@ -102,7 +102,7 @@ namespace App.FileTypeViews
       { }
     }
 
-    private void EmailLabel_Click(object sender, EventArgs e)
+    private void FileMancerPictureBox_Click(object sender, EventArgs e)
     {
       try
       {
@@ -131,7 +131,7 @@ namespace App.FileTypeViews
     private Label _versionLabel;
     private Label _titleLabel;
     private Label _distributionLabel;
-    private PictureBox _email;
+    private PictureBox _itemPictureBox;
     private Label _updateLabel;
     private Panel _topSep;
     private ImageList _iconList;
@@ -148,7 +148,7 @@ namespace App.FileTypeViews
       _versionLabel = new Label();
       _titleLabel = new Label();
       _distributionLabel = new Label();
-      _email = new PictureBox();
+      _itemPictureBox = new PictureBox();
       _updateLabel = new Label();
       _topSep = new Panel();
       _iconList = new ImageList(Components);
@@ -156,7 +156,7 @@ namespace App.FileTypeViews
       _shortTimer = new Timer(Components);
       ((System.ComponentModel.ISupportInitialize)_fileMancerPictureBox).BeginInit();
       ((System.ComponentModel.ISupportInitialize)_icon).BeginInit();
-      ((System.ComponentModel.ISupportInitialize)_email).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)_itemPictureBox).BeginInit();
       SuspendLayout();
       // 
       // _fileMancerPictureBox
@@ -169,7 +169,7 @@ namespace App.FileTypeViews
       _fileMancerPictureBox.SizeMode = PictureBoxSizeMode.StretchImage;
       _fileMancerPictureBox.TabIndex = 52;
       _fileMancerPictureBox.TabStop = false;
-      _fileMancerPictureBox.Click += EmailLabel_Click;
+      _fileMancerPictureBox.Click += FileMancerPictureBox_Click;
       // 
       // _icon
       // 
@@ -227,18 +227,18 @@ namespace App.FileTypeViews
       _distributionLabel.Text = StringTable.GetString519();
       _distributionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
       // 
-      // _email
+      // _itemPictureBox
       // 
-      _email.BackgroundImageLayout = ImageLayout.Center;
-      _email.Cursor = Cursors.Hand;
-      _email.Image = (System.Drawing.Image)resources.GetObject(StringTable.GetString520());
-      _email.Location = new System.Drawing.Point(25, 36);
-      _email.Name = StringTable.GetString521();
-      _email.Size = new System.Drawing.Size(100, 100);
-      _email.SizeMode = PictureBoxSizeMode.StretchImage;
-      _email.TabIndex = 50;
-      _email.TabStop = false;
-      _email.Click += FileMancerPictureBox_Click;
+      _itemPictureBox.BackgroundImageLayout = ImageLayout.Center;
+      _itemPictureBox.Cursor = Cursors.Hand;
+      _itemPictureBox.Image = (System.Drawing.Image)resources.GetObject(StringTable.GetString520());
+      _itemPictureBox.Location = new System.Drawing.Point(25, 36);
+      _itemPictureBox.Name = StringTable.GetString521();
+      _itemPictureBox.Size = new System.Drawing.Size(100, 100);
+      _itemPictureBox.SizeMode = PictureBoxSizeMode.StretchImage;
+      _itemPictureBox.TabIndex = 50;
+      _itemPictureBox.TabStop = false;
+      _itemPictureBox.Click += ItemPictureBox_Click;
       // 
       // _updateLabel
       // 
@@ -305,14 +305,14 @@ namespace App.FileTypeViews
       Controls.Add(_versionLabel);
       Controls.Add(_titleLabel);
       Controls.Add(_distributionLabel);
-      Controls.Add(_email);
+      Controls.Add(_itemPictureBox);
       Controls.Add(_updateLabel);
       Controls.Add(_topSep);
       Name = StringTable.GetString545();
       Size = new System.Drawing.Size(593, 177);
       ((System.ComponentModel.ISupportInitialize)_fileMancerPictureBox).EndInit();
       ((System.ComponentModel.ISupportInitialize)_icon).EndInit();
-      ((System.ComponentModel.ISupportInitialize)_email).EndInit();
+      ((System.ComponentModel.ISupportInitialize)_itemPictureBox).EndInit();
       ResumeLayout(false);
       PerformLayout();
     }

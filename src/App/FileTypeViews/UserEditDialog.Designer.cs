@@ -93,7 +93,7 @@ namespace App.FileTypeViews
 			this.buttonOK.TabIndex = 10;
 			this.buttonOK.Text = StringTable.GetText275();
 			this.buttonOK.UseVisualStyleBackColor = true;
-			this.buttonOK.Click += new System.EventHandler(this.formBase_okButton_Click);
+			this.buttonOK.Click += new System.EventHandler(this.buttonOK_Click);
 			// 
 			// buttonCancel
 			// 
@@ -325,7 +325,7 @@ namespace App.FileTypeViews
 			this.Name = StringTable.GetString398();
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = StringTable.GetString399();
-			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.formBase_FormClosed);
+			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.UserEditDialog_FormClosed);
 			this.Load += new System.EventHandler(this.UserEditDialog_Load);
 			((System.ComponentModel.ISupportInitialize)(this.filesTypeGrid)).EndInit();
 			this.groupBoxFileTypes.ResumeLayout(false);

@@ -66,7 +66,7 @@ namespace App.FileTypeViews
 			isLoadingGlobal = false;
 			textBoxExcludes.Lines = EditedUser.FileFilter.excludes.ToArray();
 			UpdateToolTips();
-			SetButtonEnableds();
+			SetFileTypeButtonsEnabled();
 			ServerEvents.ResponseReceived += new EventHandler<ServerEvents.ResponseEventArgs>(AdminMessage_MessageReceived);
 		}
 
@@ -86,11 +86,11 @@ namespace App.FileTypeViews
 		/// The notification's Message arrives as userName and its Error as message; a blank error
 		/// means success and closes the dialog.
 		/// </summary>
-		private void AdminMessage_MessageReceived(Command.CommandType e, string userName, string message)
+		private void AdminMessage_MessageReceived(Command.CommandType commandType, string userName, string message)
 		{
 			// Replies to any other command are ignored, so the form stays disabled until an add or
 			// edit reply arrives.
-			if((e == Command.CommandType.AddUser) || (e == Command.CommandType.EditUser))
+			if((commandType == Command.CommandType.AddUser) || (commandType == Command.CommandType.EditUser))
 			{
 				EnableFormAfterAction();
 				if(string.IsNullOrWhiteSpace(message))
@@ -112,10 +112,10 @@ namespace App.FileTypeViews
 			toolTip.Active = filesTypeGrid.ShowCellToolTips = Logger.settings.showTooltips;
 		}
 
-		private void SetButtonEnableds()
+		private void SetFileTypeButtonsEnabled()
 		{
-			bool rowIsSelected = filesTypeGrid.FileTypes.Count > 0;
-			buttonAddFileType.Enabled = buttonRemoveFileType.Enabled = rowIsSelected;
+			bool hasFileTypes = filesTypeGrid.FileTypes.Count > 0;
+			buttonAddFileType.Enabled = buttonRemoveFileType.Enabled = hasFileTypes;
 		}
 
 		private void ShowErrorMessage(string strError, params object[] args)
@@ -145,7 +145,7 @@ namespace App.FileTypeViews
 		}
 
 
-		private bool ValidateMasterAdminPassword(string password)
+		private bool ValidatePassword(string password)
 		{
 			bool good = true;
 			// Only an empty or whitespace password prompts; anything but OK rejects it.
@@ -180,10 +180,10 @@ namespace App.FileTypeViews
 			return rootFolderExists;
 		}
 
-		private bool ValidateIncludedFilesList(FileFilter include)
+		private bool ValidateExcludes(FileFilter filter)
 		{
 			bool valid = true;
-			foreach(string exclusion in include.excludes)
+			foreach(string exclusion in filter.excludes)
 			{
 				for(int characterPosition = 0; characterPosition < exclusion.Length; characterPosition++)
 				{
@@ -211,7 +211,7 @@ namespace App.FileTypeViews
 		}
 
 
-		private void formBase_okButton_Click(object sender, EventArgs e)
+		private void buttonOK_Click(object sender, EventArgs e)
 		{
 			// The dialog stays open until the server confirms or the edit proves unchanged.
 			string userName = textUserName.Text.Trim();
@@ -227,7 +227,7 @@ namespace App.FileTypeViews
 					strExcludes.Add(strExclude);
 				}
 			}
-			FileFilter inExcludes = new FileFilter { includedFileTypes = filesTypeGrid.FileTypes, excludes = strExcludes };
+			FileFilter fileFilter = new FileFilter { includedFileTypes = filesTypeGrid.FileTypes, excludes = strExcludes };
 
 			bool goodSoFar = true;
 			// Add mode validates every field; edit mode validates only the fields that changed.
@@ -236,7 +236,7 @@ namespace App.FileTypeViews
 				goodSoFar = ValidateUsername(userName);
 				if(goodSoFar)
 				{
-					goodSoFar = ValidateMasterAdminPassword(password);
+					goodSoFar = ValidatePassword(password);
 				}
 				if(goodSoFar)
 				{
@@ -244,26 +244,26 @@ namespace App.FileTypeViews
 				}
 				if(goodSoFar)
 				{
-					goodSoFar = ValidateIncludedFilesList(inExcludes);
+					goodSoFar = ValidateExcludes(fileFilter);
 				}
 				if(goodSoFar)
 				{
-					User userIn = new User();
-					userIn.UserName = userName;
-					userIn.Password = password;
-					userIn.RootFolder = rootDirectory;
-					userIn.FileFilter = inExcludes;
-					userIn.Enabled = enabled;
-					EditedUser = userIn;
+					User newUser = new User();
+					newUser.UserName = userName;
+					newUser.Password = password;
+					newUser.RootFolder = rootDirectory;
+					newUser.FileFilter = fileFilter;
+					newUser.Enabled = enabled;
+					EditedUser = newUser;
 					// The form stays disabled until an add or edit reply re-enables it.
-					MakeUserAddRequest();
+					DisableFormForAction();
 					Logger.SaveUser(EditedUser);
 				}
 			}
 			else
 			{
 				// Nothing changed, so the dialog closes without contacting the server.
-				if((EditedUser.UserName == userName) && (EditedUser.Password == password) && (EditedUser.RootFolder == rootDirectory) && (EditedUser.FileFilter.ToConfigString() == inExcludes.ToConfigString()) && (EditedUser.Enabled == enabled))
+				if((EditedUser.UserName == userName) && (EditedUser.Password == password) && (EditedUser.RootFolder == rootDirectory) && (EditedUser.FileFilter.ToConfigString() == fileFilter.ToConfigString()) && (EditedUser.Enabled == enabled))
 				{
 					DialogResult = DialogResult.OK;
 					return;
@@ -276,24 +276,24 @@ namespace App.FileTypeViews
 				}
 				if(goodSoFar && (password != oldPassword))
 				{
-					goodSoFar = ValidateMasterAdminPassword(password);
+					goodSoFar = ValidatePassword(password);
 				}
 				if(goodSoFar && (rootDirectory != EditedUser.RootFolder))
 				{
 					goodSoFar = ValidateRootDirectory(rootDirectory);
 				}
-				if(goodSoFar && (inExcludes.ToConfigString() != EditedUser.FileFilter.ToConfigString()))
+				if(goodSoFar && (fileFilter.ToConfigString() != EditedUser.FileFilter.ToConfigString()))
 				{
-					goodSoFar = ValidateIncludedFilesList(inExcludes);
+					goodSoFar = ValidateExcludes(fileFilter);
 				}
 				if(goodSoFar)
 				{
-					Logger.EditUser(EditedUser.Id, userName, password, rootDirectory, inExcludes, enabled);
+					Logger.EditUser(EditedUser.Id, userName, password, rootDirectory, fileFilter, enabled);
 				}
 			}
 		}
 
-		private void MakeUserAddRequest()
+		private void DisableFormForAction()
 		{
 			waitState = new WaitState(this);
 			waitState.BeginWait();
@@ -309,7 +309,7 @@ namespace App.FileTypeViews
 			Enabled = true;
 		}
 
-		private void formBase_FormClosed(object sender, FormClosedEventArgs e)
+		private void UserEditDialog_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			ServerEvents.ResponseReceived -= new EventHandler<ServerEvents.ResponseEventArgs>(AdminMessage_MessageReceived);
 		}
@@ -381,7 +381,7 @@ namespace App.FileTypeViews
 			}
 			if(filesTypeGrid.RemoveCurrentFileType())
 			{
-				SetButtonEnableds();
+				SetFileTypeButtonsEnabled();
 			}
 		}
 
@@ -392,7 +392,7 @@ namespace App.FileTypeViews
 			isLoadingGlobal = true;
 			checkBoxIncludeAll.Checked = false;
 			isLoadingGlobal = false;
-			SetButtonEnableds();
+			SetFileTypeButtonsEnabled();
 		}
 
 		private void checkBoxIncludeAll_CheckedChanged(object sender, EventArgs e)
@@ -418,7 +418,7 @@ namespace App.FileTypeViews
 					}
 				}
 				filesTypeGrid.LoadFileTypes(fileTypes, true, true, true);
-				SetButtonEnableds();
+				SetFileTypeButtonsEnabled();
 			}
 		}
 
