@@ -108,7 +108,7 @@ namespace FileMancer.Tests
                         Assert.Equal(new[] { StringTable.GetString361() }, errors);
                         Assert.Equal(new[] { ".txt" }, Extensions(grid));
                         dialog.Close();
-                    }, () => Harness.Call(main, "EditButton_Clicked", user));
+                    }, () => Harness.Call(main, "EditUser", user));
             });
         }
 

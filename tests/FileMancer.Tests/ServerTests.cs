@@ -186,7 +186,7 @@ namespace FileMancer.Tests
                     User ann = Logger.LoadUsers(server.ReceiveResponse().message)["ann"];
 
                     Harness.WhileOpen(dialog => dialog is UserEditDialog, dialog => ((Button)Harness.Get(dialog, "buttonOK")).PerformClick(),
-                        () => Harness.Call(form, "EditButton_Clicked", ann));
+                        () => Harness.Call(form, "EditUser", ann));
                     Assert.Equal("ann", Harness.Get(form, "editUsername"));
                     Assert.Equal(CommandType.GetUsers, server.ReceiveResponse().commandType);
 
@@ -208,7 +208,7 @@ namespace FileMancer.Tests
                         ok.PerformClick();
                         Harness.AssertOpen(dialog);
                         Assert.Equal(CommandType.EditUser, server.ReceiveResponse().commandType);
-                    }, () => Harness.Call(form, "EditButton_Clicked", ann));
+                    }, () => Harness.Call(form, "EditUser", ann));
                     Assert.Equal("ann", Harness.Get(form, "editUsername"));
                     Assert.Equal(CommandType.GetUsers, server.ReceiveResponse().commandType);
                     User edited = Logger.users["ann"];

@@ -60,7 +60,7 @@ namespace App.FileTypeViews {
     Label startTimeCaptionLabel;
     Button openLogFolderButton;
     Label historyLabel;
-    Splitter edSplitter;
+    Splitter splitter;
     LogTextBox historyTextBox;
     ContextMenuStrip notifyIconMenu;
     ToolStripMenuItem restoreMenuItem;
@@ -126,7 +126,7 @@ namespace App.FileTypeViews {
       SetButtonsEnabled(false);
       CreateSystemMenu();
       SplashScreen.formClosedDelegate = OnSplashScreenClosed;
-      Logger.Logged += new EventHandler<LogEventArgs>(Logger_Logged);
+      Logger.Logged += Logger_Logged;
       SystemEvents.SessionEnding += OnSessionEnding;
       LicenseManager.SetProductName(StringTable.GetText124());
 
@@ -154,14 +154,14 @@ namespace App.FileTypeViews {
       }
 
       usersGridView.Initialize();
-      usersGridView.UserChanged += UsersGridView_PendingUserChangeApplied;
+      usersGridView.UserChanged += UsersGridView_UserChanged;
       usersGridView.Select(); // so a user can immediately press an arrow key to hightlight next row
 
       SplashScreen.SetStatus(string.Format(StringTable.GetString405(), Logger.settings.httpPort));
 
       if (Logger.StartServer()) {
-        ServerEvents.ResponseReceived += new EventHandler<ServerEvents.ResponseEventArgs>(Server_ResponseReceived);
-        ServerEvents.NotificationReceived += new EventHandler<ServerEvents.NotificationEventArgs>(Server_NotificationReceived);
+        ServerEvents.ResponseReceived += Server_ResponseReceived;
+        ServerEvents.NotificationReceived += Server_NotificationReceived;
         ServerEvents.Connect();
       }
 
@@ -191,9 +191,9 @@ namespace App.FileTypeViews {
     }
     #endregion
 
-    #region UsersGridView_PendingUserChangeApplied
-    void UsersGridView_PendingUserChangeApplied(object sender, UserListEventArgs e) {
-      EditButton_Clicked(e.User);
+    #region UsersGridView_UserChanged
+    void UsersGridView_UserChanged(object sender, UserListEventArgs e) {
+      EditUser(e.User);
     }
     #endregion
 
@@ -297,7 +297,7 @@ namespace App.FileTypeViews {
     void RestoreWindowState() {
       var adminSettings = Logger.settings;
       adminSettings.placement.ApplyTo(this);
-      edSplitter.SplitPosition = adminSettings.SplitterPosition;
+      splitter.SplitPosition = adminSettings.SplitterPosition;
       WindowState = adminSettings.WindowState;
       ApplyToolTipSetting();
     }
@@ -315,7 +315,7 @@ namespace App.FileTypeViews {
           // back next time.
           adminSettings.placement = new WindowPlacement(RestoreBounds.Size, RestoreBounds.Location, true);
         }
-        adminSettings.SplitterPosition = edSplitter.SplitPosition;
+        adminSettings.SplitterPosition = splitter.SplitPosition;
       }
     }
     #endregion
@@ -526,7 +526,7 @@ namespace App.FileTypeViews {
     #region CloseProgram
     void CloseProgram() {
       serverTimer.Stop();
-      usersGridView.UserChanged -= UsersGridView_PendingUserChangeApplied;
+      usersGridView.UserChanged -= UsersGridView_UserChanged;
 
       // If loading never finished, the process is killed before any state is saved or logged.
       if (!completelyLoaded) {
@@ -538,8 +538,8 @@ namespace App.FileTypeViews {
       // Handlers are detached before the server is stopped and disconnected, so no response is
       // routed to the form during teardown.
       SystemEvents.SessionEnding -= OnSessionEnding;
-      ServerEvents.ResponseReceived -= new EventHandler<ServerEvents.ResponseEventArgs>(Server_ResponseReceived);
-      ServerEvents.NotificationReceived -= new EventHandler<ServerEvents.NotificationEventArgs>(Server_NotificationReceived);
+      ServerEvents.ResponseReceived -= Server_ResponseReceived;
+      ServerEvents.NotificationReceived -= Server_NotificationReceived;
 
       // Window state is captured before the log is closed and the server stopped.
       SaveWindowState();
@@ -574,9 +574,9 @@ namespace App.FileTypeViews {
     #endregion
 
     #region ConfirmIfRequired
-    public bool ConfirmIfRequired(Form form, string keepString) {
+    public bool ConfirmIfRequired(Form form, string message) {
       // Confirmation is asked only when the setting is on. Otherwise the action proceeds.
-      return !Logger.settings.confirmUserRemoval || AskYesNo(form, keepString);
+      return !Logger.settings.confirmUserRemoval || AskYesNo(form, message);
     }
     #endregion
 
@@ -675,12 +675,12 @@ namespace App.FileTypeViews {
     }
 
     void RemoveUserButton_Click(object sender, EventArgs e) {
-      var pendingUser = usersGridView.SelectedUser;
+      var selectedUser = usersGridView.SelectedUser;
       // A missing selection or a blank name gets a beep instead of a removal.
-      if (pendingUser != null && !string.IsNullOrWhiteSpace(pendingUser.UserName)) {
+      if (selectedUser != null && !string.IsNullOrWhiteSpace(selectedUser.UserName)) {
         if (ConfirmIfRequired(this, StringTable.GetString430() +
-          pendingUser.UserName + StringTable.GetString431())) {
-          Logger.RemoveUser(pendingUser.UserName);
+          selectedUser.UserName + StringTable.GetString431())) {
+          Logger.RemoveUser(selectedUser.UserName);
           return;
         }
       } else {
@@ -688,7 +688,7 @@ namespace App.FileTypeViews {
       }
     }
 
-    void EditButton_Clicked(FileMancerAdmin.User user) {
+    void EditUser(FileMancerAdmin.User user) {
       var dialog = new UserEditDialog {
         EditedUser = user,
         IsAddMode = false
@@ -703,9 +703,9 @@ namespace App.FileTypeViews {
     }
 
     void EditUserButton_Click(object sender, EventArgs e) {
-      var pendingUser = usersGridView.SelectedUser;
-      if (pendingUser != null) {
-        EditButton_Clicked(pendingUser);
+      var selectedUser = usersGridView.SelectedUser;
+      if (selectedUser != null) {
+        EditUser(selectedUser);
         return;
       }
       Logger.PlayWarningBeep();
@@ -745,8 +745,8 @@ namespace App.FileTypeViews {
       // Keeps the bottom panel at or above its 160 pixel minimum. Example: client height 501 gives
       // a maximum split position of 341.
       int maxSplitPosition = ClientSize.Height - bottomPanel.MinimumSize.Height;
-      if (edSplitter.SplitPosition > maxSplitPosition) {
-        edSplitter.SplitPosition = maxSplitPosition;
+      if (splitter.SplitPosition > maxSplitPosition) {
+        splitter.SplitPosition = maxSplitPosition;
       }
       historyTextBox.ScrollToCaret();
     }
@@ -886,7 +886,7 @@ namespace App.FileTypeViews {
     #region CreateSystemMenu
     void CreateSystemMenu() {
       systemMenu = new SystemMenu(this);
-      systemMenu.AddCommand(StringTable.GetString432(), new Action(sm_OnDetails), true);
+      systemMenu.AddCommand(StringTable.GetString432(), sm_OnDetails, true);
       systemMenu.AddPendingCommands();
     }
     #endregion
@@ -984,10 +984,10 @@ namespace App.FileTypeViews {
       if (serverStarted) {
         // Remove before add keeps one subscription per handler when polling is restarted more than
         // once.
-        ServerEvents.ResponseReceived -= new EventHandler<ServerEvents.ResponseEventArgs>(Server_ResponseReceived);
-        ServerEvents.ResponseReceived += new EventHandler<ServerEvents.ResponseEventArgs>(Server_ResponseReceived);
-        ServerEvents.NotificationReceived -= new EventHandler<ServerEvents.NotificationEventArgs>(Server_NotificationReceived);
-        ServerEvents.NotificationReceived += new EventHandler<ServerEvents.NotificationEventArgs>(Server_NotificationReceived);
+        ServerEvents.ResponseReceived -= Server_ResponseReceived;
+        ServerEvents.ResponseReceived += Server_ResponseReceived;
+        ServerEvents.NotificationReceived -= Server_NotificationReceived;
+        ServerEvents.NotificationReceived += Server_NotificationReceived;
         ServerEvents.Connect();
       }
       return serverStarted;
@@ -1082,7 +1082,7 @@ namespace App.FileTypeViews {
       startTimeLabel = new Label();
       startTimeCaptionLabel = new Label();
       historyLabel = new Label();
-      edSplitter = new Splitter();
+      splitter = new Splitter();
       bottomPanel = new Panel();
       notifyIconMenu.SuspendLayout();
       ((ISupportInitialize)usersGridView).BeginInit();
@@ -1402,17 +1402,17 @@ namespace App.FileTypeViews {
       historyLabel.TabIndex = 0;
       historyLabel.Text = StringTable.GetString489();
       // 
-      // edSplitter
+      // splitter
       // 
-      edSplitter.BorderStyle = BorderStyle.FixedSingle;
-      edSplitter.Dock = DockStyle.Top;
-      edSplitter.Location = new Point(0, 128);
-      edSplitter.MinExtra = 200;
-      edSplitter.MinSize = 128;
-      edSplitter.Name = StringTable.GetString490();
-      edSplitter.Size = new Size(524, 6);
-      edSplitter.TabIndex = 0;
-      edSplitter.TabStop = false;
+      splitter.BorderStyle = BorderStyle.FixedSingle;
+      splitter.Dock = DockStyle.Top;
+      splitter.Location = new Point(0, 128);
+      splitter.MinExtra = 200;
+      splitter.MinSize = 128;
+      splitter.Name = StringTable.GetString490();
+      splitter.Size = new Size(524, 6);
+      splitter.TabIndex = 0;
+      splitter.TabStop = false;
       // 
       // bottomPanel
       // 
@@ -1431,7 +1431,7 @@ namespace App.FileTypeViews {
       AutoScaleMode = AutoScaleMode.Font;
       ClientSize = new Size(524, 501);
       Controls.Add(bottomPanel);
-      Controls.Add(edSplitter);
+      Controls.Add(splitter);
       Controls.Add(topPanel);
       KeyPreview = true;
       MinimumSize = new Size(540, 400);

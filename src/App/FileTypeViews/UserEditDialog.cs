@@ -67,7 +67,7 @@ namespace App.FileTypeViews
 			textBoxExcludes.Lines = EditedUser.FileFilter.excludes.ToArray();
 			UpdateToolTips();
 			SetFileTypeButtonsEnabled();
-			ServerEvents.ResponseReceived += new EventHandler<ServerEvents.ResponseEventArgs>(AdminMessage_MessageReceived);
+			ServerEvents.ResponseReceived += AdminMessage_MessageReceived;
 		}
 
 		private void AdminMessage_MessageReceived(object sender, ServerEvents.ResponseEventArgs e)
@@ -311,7 +311,7 @@ namespace App.FileTypeViews
 
 		private void UserEditDialog_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			ServerEvents.ResponseReceived -= new EventHandler<ServerEvents.ResponseEventArgs>(AdminMessage_MessageReceived);
+			ServerEvents.ResponseReceived -= AdminMessage_MessageReceived;
 		}
 
 		private void buttonRootFolder_Click(object sender, EventArgs e)
