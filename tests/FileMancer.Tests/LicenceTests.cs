@@ -45,7 +45,7 @@ namespace FileMancer.Tests
         [Fact]
         public void RsaSignatureVerifiesAndAChangedByteFails()
         {
-            RsaCrypto rsa = new RsaCrypto(1024);
+            RsaCrypto rsa = new RsaCrypto(RsaCrypto.DefaultKeySize);
             rsa.GenerateKeyPair(65537);
             Assert.True(rsa.IsKeyConsistent());
             byte[] digest = SHA1.Create().ComputeHash(Encoding.UTF8.GetBytes("licence text"));

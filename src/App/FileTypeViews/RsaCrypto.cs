@@ -155,32 +155,32 @@ namespace App.FileTypeViews
 			}
 		}
 
-		internal void ImportParameters(ByteBlockSet parameters)
+		internal void ImportParameters(RSAParameters parameters)
 		{
-			modulus = new LargeInteger(parameters.Block6);
-			exponent = new LargeInteger(parameters.Block4);
-			primeP = parameters.Block7 != null ? new LargeInteger(parameters.Block7) : null;
-			primeQ = parameters.Block8 != null ? new LargeInteger(parameters.Block8) : null;
-			exponentP = parameters.Block2 != null ? new LargeInteger(parameters.Block2) : null;
-			exponentQ = parameters.Block3 != null ? new LargeInteger(parameters.Block3) : null;
-			coefficient = parameters.Block5 != null ? new LargeInteger(parameters.Block5) : null;
-			privateExponent = parameters.Block1 != null ? new LargeInteger(parameters.Block1) : null;
+			modulus = new LargeInteger(parameters.Modulus);
+			exponent = new LargeInteger(parameters.Exponent);
+			primeP = parameters.P != null ? new LargeInteger(parameters.P) : null;
+			primeQ = parameters.Q != null ? new LargeInteger(parameters.Q) : null;
+			exponentP = parameters.DP != null ? new LargeInteger(parameters.DP) : null;
+			exponentQ = parameters.DQ != null ? new LargeInteger(parameters.DQ) : null;
+			coefficient = parameters.InverseQ != null ? new LargeInteger(parameters.InverseQ) : null;
+			privateExponent = parameters.D != null ? new LargeInteger(parameters.D) : null;
 		}
 
-		internal ByteBlockSet ExportParameters(bool includePrivate)
+		internal RSAParameters ExportParameters(bool includePrivate)
 		{
-			ByteBlockSet parameters = default(ByteBlockSet);
-			parameters.Block6 = modulus.GetBytes();
-			parameters.Block4 = exponent.GetBytes();
+			RSAParameters parameters = default(RSAParameters);
+			parameters.Modulus = modulus.GetBytes();
+			parameters.Exponent = exponent.GetBytes();
 
 			if (includePrivate)
 			{
-				parameters.Block7 = primeP.GetBytes();
-				parameters.Block8 = primeQ.GetBytes();
-				parameters.Block2 = exponentP.GetBytes();
-				parameters.Block3 = exponentQ.GetBytes();
-				parameters.Block5 = coefficient.GetBytes();
-				parameters.Block1 = privateExponent.GetBytes();
+				parameters.P = primeP.GetBytes();
+				parameters.Q = primeQ.GetBytes();
+				parameters.DP = exponentP.GetBytes();
+				parameters.DQ = exponentQ.GetBytes();
+				parameters.InverseQ = coefficient.GetBytes();
+				parameters.D = privateExponent.GetBytes();
 			}
 
 			return parameters;
@@ -329,7 +329,7 @@ namespace App.FileTypeViews
 
 			byte[] block = new byte[keyBytes];
 			block[0] = 0;
-			block[1] = 2;
+			block[1] = EncryptionBlockType;
 
 			byte[] padding = new byte[paddingLength];
 			using (RNGCryptoServiceProvider random = new RNGCryptoServiceProvider())
@@ -366,7 +366,7 @@ namespace App.FileTypeViews
 			}
 
 			byte[] block = RawPrivateTransform(data);
-			if (block[0] != 0 || block[1] != 2)
+			if (block[0] != 0 || block[1] != EncryptionBlockType)
 			{
 				throw new ArgumentException(StringTable.GetString861());
 			}
@@ -386,7 +386,7 @@ namespace App.FileTypeViews
 			throw new ArgumentException(StringTable.GetString862());
 		}
 
-		internal HashKind HashKindFromName(string oid)
+		internal HashKind HashKindFromOid(string oid)
 		{
 			HashKind kind;
 			if (String.Compare(oid, CryptoConfig.MapNameToOID(StringTable.GetString863()), true) == 0)
@@ -409,9 +409,9 @@ namespace App.FileTypeViews
 			return kind;
 		}
 
-		internal byte[] SignWithHashName(byte[] hash, string oid)
+		internal byte[] SignWithHashOid(byte[] hash, string oid)
 		{
-			HashKind kind = HashKindFromName(oid);
+			HashKind kind = HashKindFromOid(oid);
 			return SignDigest(hash, kind);
 		}
 
@@ -464,7 +464,7 @@ namespace App.FileTypeViews
 			byte[] block = new byte[keyBytes];
 
 			block[0] = 0;
-			block[1] = 1;
+			block[1] = SignatureBlockType;
 
 			for (int i = 0; i < paddingLength; i++)
 			{
@@ -500,9 +500,9 @@ namespace App.FileTypeViews
 			return RawPrivateTransform(block);
 		}
 
-		internal bool VerifyWithHashName(byte[] hash, string oid, byte[] signature)
+		internal bool VerifyWithHashOid(byte[] hash, string oid, byte[] signature)
 		{
-			HashKind kind = HashKindFromName(oid);
+			HashKind kind = HashKindFromOid(oid);
 			return VerifyDigest(hash, signature, kind);
 		}
 
