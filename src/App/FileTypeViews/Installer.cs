@@ -313,7 +313,6 @@ namespace App.FileTypeViews
             }
             catch (Exception)
             {
-              ;
             }
           }
         }

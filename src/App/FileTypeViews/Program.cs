@@ -41,7 +41,7 @@ namespace App.FileTypeViews
 
             if (isFirstInstance)
             {
-                mSecondProcessIndicatorThread = new Thread(new ThreadStart(BSecondProcessIndicatorThreadMethod));
+                mSecondProcessIndicatorThread = new Thread(BSecondProcessIndicatorThreadMethod);
                 mSecondProcessIndicatorThread.Start();
             }
             else
